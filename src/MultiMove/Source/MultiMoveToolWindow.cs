@@ -1,0 +1,30 @@
+using System.Windows.Forms;
+using DRAVEVIO.Robotics.RobotStudio;
+using DRAVEVIO.Robotics.RobotStudio.Environment;
+using ABBInternal.GUISupport;
+
+namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
+{
+	/// <summary>
+	/// Summary description for MultiMoveToolWindow.
+	/// </summary>
+	public class MultiMoveToolWindow:ToolWindow
+	{
+		public MultiMoveToolWindow()
+		{
+			CommandBarButton btn = CommandBarButton.FromID("HelpHelp");
+			btn.UpdateCommandUI +=new UpdateCommandUIEventHandler(btnHelp_UpdateCommandUI);
+			btn.ExecuteCommand +=new ExecuteCommandEventHandler(btnHelp_ExecuteCommand);
+		}
+
+		private void btnHelp_ExecuteCommand(object sender, ExecuteCommandEventArgs e)
+		{
+            ABBInternal.GUISupport.HelpServices.ShowHelp(HelpContext.ContextHelpID.ToString());
+		}
+
+		private void btnHelp_UpdateCommandUI(object sender, UpdateCommandUIEventArgs e)
+		{
+			e.Enabled = true;
+		}
+	}
+}
