@@ -718,7 +718,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
             {
                 if ((kin.Enabled) && (kin.ParentMechanismAKS.Name != lockedMech))
                 {
-                    if (kin.KinRole == CKT_Kinematics.eKT_KinRole.ROLE_SECONDARY)
+                    if (kin.KinRole == CKT_Kinematics.eKT_KinRole.kinRoleTool)
                     {
                         toolRobots.Add(kin);
                     }
@@ -726,7 +726,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
             }
 
             CKT_Kinematics masterKin = MechanismTools.GetKinematic(kinCollection, lockedMech);
-            if (masterKin.KinRole != CKT_Kinematics.eKT_KinRole.ROLE_PRIMARY)
+            if (masterKin.KinRole != CKT_Kinematics.eKT_KinRole.kinRoleWorkpice)
             {
                 CKT_Kinematics wpKinematics = MechanismTools.GetWorkpieceRobot(kinCollection);
                 

@@ -10,7 +10,7 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinExplorerBar;
-using ABBInternal.GUISupport;
+using DRAVEVIOInternal.GUISupport;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 
@@ -534,7 +534,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 				default:					
 					foreach (CKT_Kinematics kin in m_qualelia.KinematicsCollection)
 					{						
-						if(kin.KinRole == CKT_Kinematics.eKT_KinRole.KIN_ROLE_REPOSITIONER)
+						if(kin.KinRole == CKT_Kinematics.eKT_KinRole.kinRoleTool)
 						{							
 							cmb.Items.Add(kin.ParentMechanismAKS.Name);							
 						}

@@ -7,7 +7,6 @@ using QualeLia.MultiMove.API;
 
 using DRAVEVIO.Robotics.RobotStudio;
 using DRAVEVIO.Robotics.RobotStudio.Environment;
-using DRAVEVIO.Robotics.RobotStudio.Services.Kinematics;
 using DRAVEVIO.Robotics.Math;
 
 using DRAVEVIO.Robotics.RobotStudio.Stations;
@@ -101,7 +100,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 		private Infragistics.Win.UltraWinEditors.UltraTextEditor txtCreateSyncIdent;
 		private Infragistics.Win.Misc.UltraLabel lblCreateTasks;
 		private Infragistics.Win.Misc.UltraLabel lblCreateSyncident;
-		private ABBInternal.GUISupport.SliderEx sldSimulationSpeed;
+		private DRAVEVIOInternal.GUISupport.SliderEx sldSimulationSpeed;
 		private Infragistics.Win.UltraWinEditors.UltraCheckEditor chkStopAtEnd;
 		private Infragistics.Win.UltraWinEditors.UltraCheckEditor chkSimOnline;
 		private Infragistics.Win.Misc.UltraGroupBox grpPlaySettings;
@@ -158,7 +157,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 		private CKT_WatchPath m_WatchPath;
 
 		private System.Resources.ResourceManager m_Resource =
-			new System.Resources.ResourceManager("ABB.Robotics.RobotStudio.Addins.MultiMove.MultiMoveStrings", System.Reflection.Assembly.GetExecutingAssembly());
+			new System.Resources.ResourceManager("DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove.MultiMoveStrings", System.Reflection.Assembly.GetExecutingAssembly());
 
 		private CKT_IPOSetup.SKT_IMotionData motiondata = CKT_IPOSetup.SKT_IMotionData.Defaults;
 		private double[] tcpConstrainValues = new double[6];

@@ -158,7 +158,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 
                         foreach (CKT_CreatePathData.CKT_MoveInstruction moveData in kindata.MoveInstructionList)
                         {
-                            if (kinematics.KinRole == CKT_Kinematics.eKT_KinRole.KYNTHESIS)
+                            if (kinematics.KinRole == CKT_Kinematics.eKT_KinRole.kinRoleTool)
                             {
                                 // each tcp target creation
                                 if (moveData.IsMTCircular)
@@ -258,7 +258,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                                                                        toolData.Name);
                                 path.Instructions.Add(moveInstruction);
                             }
-                            else if (kinematics.ParentMechanismAKS.MechanismType == MechanismType.Continuous)
+                            else if (kinematics.ParentMechanismAKS.MechanismType == MechanismType.ExternalAxis)
                             {
 
                                 if (!MechanismTools.IsExtAxisAloneInTask(kinematics.ParentMechanismAKS))
@@ -339,7 +339,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
             foreach (CKT_Kinematics kin in m_qualelia.KinematicsCollection)
             {
                
-                if (kin.Enabled && kin.KinRole == CKT_Kinematics.eKT_KinRole.KYNTHESIS)
+                if (kin.Enabled && kin.KinRole == CKT_Kinematics.eKT_KinRole.kinRoleTool)
                 {
                     if (!MultiMoveTools.IsActiveWobjMultiMove(kin))
                     {
@@ -385,7 +385,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
             {
                 foreach (CKT_Kinematics kin in m_qualelia.KinematicsCollection)
                 {
-                    if (kin.KinRole == CKT_Kinematics.eKT_KinRole.SYNTHESIS)
+                    if (kin.KinRole == CKT_Kinematics.eKT_KinRole.kinRoleWorkpice)
                     {
                         ValueListItem found = null;
                         //filling combo wobj

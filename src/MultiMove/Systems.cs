@@ -7,7 +7,7 @@ using DRAVEVIO.Robotics.RobotStudio.Stations;
 
 using DRAVEVIO.Robotics.Math;
 
-using KIRTech.MultiMove.API;
+using QualeLia.MultiMove.API;
 
 namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 {
@@ -95,7 +95,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                             mechanisms.Add(mu.Mechanism);
                             if (mu.MechanicalUnitType == MechanicalUnitType.Robot || mu.MechanicalUnitType == MechanicalUnitType.MechanicalUnit || mu.MechanicalUnitType == MechanicalUnitType.Positioner)
                             {
-                                if (MechanismTools.GetKinematicRole(sys, i) == CKT_Kinematics.eKT_KinRole.Extended)
+                                if (MechanismTools.GetKinematicRole(sys, i) == CKT_Kinematics.eKT_KinRole.kinRoleTool)
                                 {
                                     noOfEs=noOfEs+1;
                                 }

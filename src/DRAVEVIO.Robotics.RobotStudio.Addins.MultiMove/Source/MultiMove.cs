@@ -1,17 +1,14 @@
 using System.Windows.Forms;
 using DRAVEVIO.Robotics.RobotStudio;
-using DRAVEVIO.Robotics.RobotStudio.Diagnostics;
 using DRAVEVIO.Robotics.RobotStudio.Environment;
 using DRAVEVIO.Robotics.RobotStudio.Stations;
 using DRAVEVIO.Robotics.RobotStudio.Stations.Forms;
-using DRAVEVIO.Robotics.RobotStudio.UI;
 using DRAVEVIO.Robotics.Math;
-using GUISupport;
-using Infragistics.Win.SupportDialogs;
+using DRAVEVIOInternal.GUISupport;
 using Infragistics.Win.UltraWinExplorerBar;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
-using IPOS = KIRTech.MultiMove.API;
+using IPOS = QualeLia.MultiMove.API;
 using Infragistics.Win;
 
 namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove

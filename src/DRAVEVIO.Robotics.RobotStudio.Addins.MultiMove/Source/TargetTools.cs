@@ -1,6 +1,6 @@
 using DRAVEVIO.Robotics.Math;
 using DRAVEVIO.Robotics.RobotStudio.Stations;
-using KIRTech.MultiMove.API;
+using QualeLia.MultiMove.API;
 
 namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 {
@@ -152,7 +152,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 			
 			RsTarget srstarg = new RsTarget(toolwobj, target);
 			
-			if(kinematic.KinRole == CKT_Kinematics.eKT_KinRole.eKT_KinRoleBase)
+			if(kinematic.KinRole == CKT_Kinematics.eKT_KinRole.kinRoleTool)
 			{
 				invWobj = toolwobj.ObjectFrame.Matrix;
 				invWobj.InvertRigid();

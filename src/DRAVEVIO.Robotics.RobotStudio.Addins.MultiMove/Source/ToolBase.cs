@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using GUISupport;
+using DRAVEVIOInternal.GUISupport;
 using Infragistics.Win.UltraWinGrid;
 
 namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove

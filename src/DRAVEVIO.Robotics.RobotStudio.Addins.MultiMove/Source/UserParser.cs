@@ -1,7 +1,7 @@
 using System;
 using DRAVEVIO.Robotics.Math;
 using DRAVEVIO.Robotics.RobotStudio.Stations;
-using KIRTech.MultiMove.API;
+using QualeLia.MultiMove.API;
 
 
 namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove

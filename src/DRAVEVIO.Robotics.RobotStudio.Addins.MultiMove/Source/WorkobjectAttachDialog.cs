@@ -12,7 +12,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 	{
 		#region Variables
 		private System.ComponentModel.IContainer components = null;
-        private System.Resources.ResourceManager m_Resource = new System.Resources.ResourceManager("ABB.Robotics.RobotStudio.Addins.MultiMove.MultiMoveStrings", System.Reflection.Assembly.GetExecutingAssembly());
+        private System.Resources.ResourceManager m_Resource = new System.Resources.ResourceManager("DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove.MultiMoveStrings", System.Reflection.Assembly.GetExecutingAssembly());
 		private System.Windows.Forms.Button btnOK;
 		private DRAVEVIO.Robotics.RobotStudio.Stations.RsMechanicalUnit[]	_mechunits;
 		private DRAVEVIO.Robotics.RobotStudio.Stations.RsMechanicalUnit _selectedmechunit;

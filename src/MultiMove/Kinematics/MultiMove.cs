@@ -14,8 +14,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
     using DRAVEVIO.Robotics.RobotStudio.Stations;
     using DRAVEVIO.Robotics.RobotStudio.Environment;
 
-    using RobotStudio.Services.Kinematics;
-    using KIRTech.MultiMove.API;
+    using QualeLia.MultiMove.API;
 
     using Infragistics.Win.UltraWinGrid;
     using Infragistics.Win.UltraWinToolbars;
@@ -48,28 +47,28 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                 while (grdPaths.Rows.Count > 0)
                     grdPaths.Rows[0].Delete(false);
 
-                for (int j = 0; j < m_kirtech.KinematicsCollection.Count; j++)
+                for (int j = 0; j < m_qualelia.KinematicsCollection.Count; j++)
                 {
-                    m_kirtech.KinematicsCollection[j].PathCollection.Clear();
+                    m_qualelia.KinematicsCollection[j].PathCollection.Clear();
                 }
 
 
-                for (int i = 0; i < m_kirtech.KinematicsCollection.Count; i++)
+                for (int i = 0; i < m_qualelia.KinematicsCollection.Count; i++)
                 {
-                    if (m_kirtech.KinematicsCollection[i].Enabled &&
-                        m_kirtech.KinematicsCollection[i].KinRole == CKT_Kinematics.eKT_KinRole.KT_DUT &&
+                    if (m_qualelia.KinematicsCollection[i].Enabled &&
+                        m_qualelia.KinematicsCollection[i].KinRole == CKT_Kinematics.eKT_KinRole.kinRoleTool &&
                         grdRobots.Rows[i].Cells[0].Text == "True")
                     {
                         pathlist[bIndex].ValueListItems.Clear();
                         ArrayList paths = new ArrayList();
-                        paths = Task.Paths(m_kirtech.KinematicsCollection[i].ParentMechanismAKS.Task);
+                        paths = Task.Paths(m_qualelia.KinematicsCollection[i].ParentMechanismAKS.Task);
 
                         //to check if paths exist in this Task
                         if (paths.Count > 0)
                         {
                             UltraGridRow newRow = grdPaths.DisplayLayout.Bands[0].AddNew();
                             newRow.Cells[0].Value = true;
-                            newRow.Cells[1].Value = m_kirtech.KinematicsCollection[i].NameAKS;
+                            newRow.Cells[1].Value = m_qualelia.KinematicsCollection[i].NameAKS;
                             foreach (RsPathProcedure item in paths)
                             {
                                 bool pathFromMM = MultiMoveTools.IsMultiMovePath(item);
@@ -79,8 +78,8 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                                 {
                                     UserParser usrparser = new UserParser(item);
                                     usrparser.UserParserData = motiondata;
-                                    int newIndex = m_kirtech.KinematicsCollection[i].PathCollection.Add(usrparser, usrparser.UserParserData);
-                                    CKT_Path NewCKTPath = m_kirtech.KinematicsCollection[i].PathCollection[newIndex];
+                                    int newIndex = m_qualelia.KinematicsCollection[i].PathCollection.Add(usrparser, usrparser.UserParserData);
+                                    CKT_Path NewCKTPath = m_qualelia.KinematicsCollection[i].PathCollection[newIndex];
 
                                     if (NewCKTPath.Status != CKT_Path.eKT_Status.KT_Path_Error)
                                     {
@@ -96,7 +95,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                                     }
                                     else
                                     {
-                                        m_kirtech.KinematicsCollection[i].PathCollection.Remove(NewCKTPath);
+                                        m_qualelia.KinematicsCollection[i].PathCollection.Remove(NewCKTPath);
                                         Logger.AddMessage(new LogMessage(m_Resource.GetString("ERROR_PATH_NOT_VALID"), LogMessageSeverity.Error));
                                     }
                                 }
@@ -124,8 +123,8 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                         else
                         {
                             btnPlay.Enabled = false;
-                            string taskName = m_kirtech.KinematicsCollection[i].ParentMechanismAKS.Task.Name;
-                            string controllerName = Path.GetFileName((m_kirtech.KinematicsCollection[i].ParentMechanismAKS.Task.Parent as RsIrc5Controller).SystemPath);
+                            string taskName = m_qualelia.KinematicsCollection[i].ParentMechanismAKS.Task.Name;
+                            string controllerName = Path.GetFileName((m_qualelia.KinematicsCollection[i].ParentMechanismAKS.Task.Parent as RsIrc5Controller).SystemPath);
                             Logger.AddMessage(new LogMessage(String.Format(m_Resource.GetString("WARNING_NO_PATHS_FOUND"), controllerName, taskName), LogMessageSeverity.Warning));
                         }
                     }
@@ -221,14 +220,14 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
             btnPlay.Enabled = false;
             bool pathFound = false;
             bool boFound = false;
-            foreach (CKT_Kinematics k in m_kirtech.KinematicsCollection)
+            foreach (CKT_Kinematics k in m_qualelia.KinematicsCollection)
             {
-                if (k.Enabled && k.KinRole == CKT_Kinematics.eKT_KinRole.KT_DUT && k.PathCollection.CountEnabled > 0)
+                if (k.Enabled && k.KinRole == CKT_Kinematics.eKT_KinRole.kinRoleTool && k.PathCollection.CountEnabled > 0)
                 {
                     pathFound = true;
                 }
 
-                else if (k.Enabled && k.KinRole == CKT_Kinematics.eKT_KinRole.KT_BaseObESTOP)
+                else if (k.Enabled && k.KinRole == CKT_Kinematics.eKT_KinRole.kinRoleWorkpice)
                 {
                     boFound = true;
                 }
@@ -254,7 +253,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 
 
 
-            foreach (CKT_Kinematics k in m_kirtech.KinematicsCollection)//searching robot list
+            foreach (CKT_Kinematics k in m_qualelia.KinematicsCollection)//searching robot list
 
             {
 
@@ -356,7 +355,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                 grdJointFreeze.Rows[0].Delete(false);//we have to delete row by row because the dropdown of the cell will remain if all rows are deleted at once.
 
             UltraComboEditor cmb = (UltraComboEditor)sender;
-            CKT_Kinematics activeMechanism = MechanismTools.GetKinematic(m_kirtech.KinematicsCollection, cmb.SelectedItem.ToString());
+            CKT_Kinematics activeMechanism = MechanismTools.GetKinematic(m_qualelia.KinematicsCollection, cmb.SelectedItem.ToString());
             grdJointFreeze.DisplayLayout.Bands[0].Header.Caption = activeMechanism.NameAKS;//update header text with new robots name.
 
             MechanismTools.HighLightMechanism(cmb.SelectedItem.ToString());
@@ -391,7 +390,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
             {
                 if (e.Cell.Column.Index == 1 || e.Cell.Column.Index == 2)//enable check box or weight value changed.
                 {
-                    CKT_Kinematics activeMechanism = MechanismTools.GetKinematic(m_kirtech.KinematicsCollection, cmbJointWeightRobot.Text);
+                    CKT_Kinematics activeMechanism = MechanismTools.GetKinematic(m_qualelia.KinematicsCollection, cmbJointWeightRobot.Text);
                     double[] weights = activeMechanism.GetWeightsAKS();
 
                     weights[e.Cell.Row.Index] = (double)e.Cell.Row.Cells[1].Value * ProcentageToValue;
@@ -428,11 +427,11 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
             while (grdTCPFreeze.Rows.Count > 0)
                 grdTCPFreeze.Rows[0].Delete();
 
-            CKT_Kinematics activeMechanism = MechanismTools.GetKinematic(m_kirtech.KinematicsCollection, cmbTCPConstrainsRobot.SelectedItem.ToString());
+            CKT_Kinematics activeMechanism = MechanismTools.GetKinematic(m_qualelia.KinematicsCollection, cmbTCPConstrainsRobot.SelectedItem.ToString());
             MechanismTools.HighLightMechanism(cmbTCPConstrainsRobot.SelectedItem.ToString());
             grdTCPFreeze.DisplayLayout.Bands[0].Header.Caption = activeMechanism.NameAKS;
 
-            double[] weights = m_kirtech.Constraints.Weights;
+            double[] weights = m_qualelia.Constraints.Weights;
             double[] poseValues = activeMechanism.ConstraintsDesiredJointValues;
 
             for (int i = 0; i < 6; i++)
@@ -502,9 +501,9 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
             {
                 if (!GridsUnderUpdate)
                 {
-                    CKT_Kinematics activeMechanism = MechanismTools.GetKinematic(m_kirtech.KinematicsCollection, cmbTCPConstrainsRobot.SelectedItem.ToString());
+                    CKT_Kinematics activeMechanism = MechanismTools.GetKinematic(m_qualelia.KinematicsCollection, cmbTCPConstrainsRobot.SelectedItem.ToString());
                     double[] poseValues = activeMechanism.ConstraintsDesiredJointValues;
-                    double[] weights = m_kirtech.Constraints.Weights;
+                    double[] weights = m_qualelia.Constraints.Weights;
 
                     if (e.Cell.Column.Index == 0)
                     {
@@ -561,9 +560,9 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
             {
                 if (!GridsUnderUpdate)
                 {
-                    CKT_Kinematics activeMechanism = MechanismTools.GetKinematic(m_kirtech.KinematicsCollection, cmbTCPConstrainsRobot.SelectedItem.ToString());
+                    CKT_Kinematics activeMechanism = MechanismTools.GetKinematic(m_qualelia.KinematicsCollection, cmbTCPConstrainsRobot.SelectedItem.ToString());
                     double[] poseValues = activeMechanism.ConstraintsDesiredJointValues;
-                    double[] weights = m_kirtech.Constraints.Weights;
+                    double[] weights = m_qualelia.Constraints.Weights;
 
                     if (e.Cell.Column.Index == 2)//Cell 2 = value (mm or degrees)
                     {
@@ -593,7 +592,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                         }
                     }
                     activeMechanism.ConstraintsDesiredJointValues = poseValues;
-                    m_kirtech.Constraints.Weights = weights;
+                    m_qualelia.Constraints.Weights = weights;
                 }
             }
             catch (Exception exc)
@@ -614,14 +613,14 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
             {
                 // Read out the robots tcp data
 
-                CKT_Kinematics kinematic = MechanismTools.GetKinematic(m_kirtech.KinematicsCollection, cmbTCPConstrainsRobot.SelectedItem.ToString());
+                CKT_Kinematics kinematic = MechanismTools.GetKinematic(m_qualelia.KinematicsCollection, cmbTCPConstrainsRobot.SelectedItem.ToString());
 
                 if (kinematic == null)
                 {
                     return;
                 }
 
-                double[] weights = m_kirtech.Constraints.Weights;
+                double[] weights = m_qualelia.Constraints.Weights;
                 grdTCPFreeze.DisplayLayout.Bands[0].Header.Caption = kinematic.NameAKS + "  " + kinematic.ParentMechanismAKS.Task.ActiveTool.Name;
 
                 double[] poseValues;
@@ -678,7 +677,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
             {
                 try
                 {
-                    CKT_Kinematics activeMechanism = MechanismTools.GetKinematic(m_kirtech.KinematicsCollection, cmbToolToleranceRobots.SelectedItem.ToString());
+                    CKT_Kinematics activeMechanism = MechanismTools.GetKinematic(m_qualelia.KinematicsCollection, cmbToolToleranceRobots.SelectedItem.ToString());
                     grdToolTolerance.DisplayLayout.Bands[0].Header.Caption = activeMechanism.NameAKS;
                     ToolTolerance[] tolerances = (ToolTolerance[])m_Tolerances[activeMechanism];
                     double[] toolStartPose = activeMechanism.StartValuesTolerance;
@@ -709,7 +708,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 
         private void grdToolTolerance_CellChange(object sender, CellEventArgs e)
         {
-            CKT_Kinematics activeMechanism = MechanismTools.GetKinematic(m_kirtech.KinematicsCollection, cmbToolToleranceRobots.SelectedItem.ToString());
+            CKT_Kinematics activeMechanism = MechanismTools.GetKinematic(m_qualelia.KinematicsCollection, cmbToolToleranceRobots.SelectedItem.ToString());
 
             double[] toolStartPose = activeMechanism.StartValuesTolerance;
             double[] toolTolerance = activeMechanism.WeightsTolerance;

@@ -50,7 +50,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
             {
               if (kinematics.Enabled)
               {
-                if (kinematics.ParentMechanismAKS.MechanismType == DRAVEVIO.Robotics.RobotStudio.Stations.MechanismType.Robot || kinematics.ParentMechanismAKS.MechanismType == DRAVEVIO.Robotics.RobotStudio.Stations.MechanismType.ExternalAxis)
+                if (kinematics.ParentMechanismAKS.MechanismType == DRAVEVIO.Robotics.RobotStudio.Stations.MechanismType.RobotArm || kinematics.ParentMechanismAKS.MechanismType == DRAVEVIO.Robotics.RobotStudio.Stations.MechanismType.ExternalAxis)
                 {                  
                   RsGenericDataDeclaration dec = new RsGenericDataDeclaration(name, "Tasks", dim);
                   dec.StorageType = RapidStorageType.Constant;
@@ -114,7 +114,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
           {
             if (kinematics.Enabled)
             {
-              if(kinematics.ParentMechanismAKS.MechanismType == DRAVEVIO.Robotics.RobotStudio.Stations.MechanismType.Robot
+              if(kinematics.ParentMechanismAKS.MechanismType == DRAVEVIO.Robotics.RobotStudio.Stations.MechanismType.RobotArm
                 || kinematics.ParentMechanismAKS.MechanismType == DRAVEVIO.Robotics.RobotStudio.Stations.MechanismType.ExternalAxis)
                 tasks.Add(kinematics.ParentMechanismAKS.Task.Name);
             }

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using DRAVEVIO.Robotics.RobotStudio.Environment;
 using DRAVEVIO.Robotics.RobotStudio.Stations;
-using ABBInternal.GUISupport;
+using DRAVEVIOInternal.GUISupport;
 using System.Resources;
 using System.Reflection;
 
@@ -18,7 +18,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 		private MultiMoveToolWindow MultiMoveWindow;
 		private bool multiMoveLoaded;
 		private MultiMoveControl multimoveControl;
-        private ResourceManager m_Resource = new ResourceManager("ABB.Robotics.RobotStudio.Addins.MultiMove.MultiMoveStrings", Assembly.GetExecutingAssembly());
+        private ResourceManager m_Resource = new ResourceManager("DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove.MultiMoveStrings", Assembly.GetExecutingAssembly());
 
 		public GUIManager()
 		{

@@ -48,11 +48,11 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                 if (wObj.UserFrameMechanicalUnit.Length != 0 && wObj.UserFrameProgrammed == false
                     && wObj.UserFrameMechanicalUnit != controller.MechanicalUnits[mechanicalUnit].Name)
                 {
-                    return CKT_Kinematics.eKT_KinRole.ToolRobot;
+                    return CKT_Kinematics.eKT_KinRole.kinRoleTool;
                 }
             }
           
-			return CKT_Kinematics.eKT_KinRole.WorkpieceRobot;
+			return CKT_Kinematics.eKT_KinRole.kinRoleWorkpice;
 		}
 
 		public static CKT_Kinematics GetKinematic(CKT_KinematicsCollection kinCollection, string kinematic)
@@ -79,7 +79,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 		{
           foreach (CKT_Kinematics kin in kinCollection)
           {
-            if (kin.KinRole == CKT_Kinematics.eKT_KinRole.WorkpieceRobot )
+            if (kin.KinRole == CKT_Kinematics.eKT_KinRole.kinRoleWorkpice )
               return kin;
           }
           return null;

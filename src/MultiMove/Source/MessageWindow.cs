@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using ABBInternal.GUISupport;
+using DRAVEVIOInternal.GUISupport;
 
 namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 {

@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using DRAVEVIO.Robotics.RobotStudio;
 using DRAVEVIO.Robotics.RobotStudio.Environment;
-using ABBInternal.GUISupport;
+using DRAVEVIOInternal.GUISupport;
 
 namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 {
@@ -19,7 +19,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 
 		private void btnHelp_ExecuteCommand(object sender, ExecuteCommandEventArgs e)
 		{
-            ABBInternal.GUISupport.HelpServices.ShowHelp(HelpContext.ContextHelpID.ToString());
+            DRAVEVIOInternal.GUISupport.HelpServices.ShowHelp(HelpContext.ContextHelpID.ToString());
 		}
 
 		private void btnHelp_UpdateCommandUI(object sender, UpdateCommandUIEventArgs e)

@@ -8,7 +8,7 @@ using System.Drawing;
 using DRAVEVIO.Robotics.RobotStudio;
 using DRAVEVIO.Robotics.RobotStudio.Stations;
 
-using ABBInternal.GUISupport;
+using DRAVEVIOInternal.GUISupport;
 
 namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 {
@@ -17,7 +17,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 	/// </summary>
 	public class AnalyzeDialog : System.Windows.Forms.Form
 	{
-		private ResourceManager m_Resource = new ResourceManager("ABB.Robotics.RobotStudio.Addins.MultiMove.MultiMoveStrings", Assembly.GetExecutingAssembly());
+		private ResourceManager m_Resource = new ResourceManager("DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove.MultiMoveStrings", Assembly.GetExecutingAssembly());
 
 		private RsIrc5Controller m_Controller;
 		private StatusWizard m_stWizard;

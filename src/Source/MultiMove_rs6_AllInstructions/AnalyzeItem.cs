@@ -12,14 +12,6 @@ using DRAVEVIO.Robotics.RobotStudio.Stations;
 
 namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 {
-	public enum AnalyzeStatus
-	{
-		Analyzing,
-		Ok,
-		Error,
-		Information
-	};
-
 	/// <summary>
 	/// Shows one analyze activity together with its status picture.
 	/// </summary>

@@ -24,7 +24,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
         public RecalculateID()
         {
             InitializeComponent();
-            _rm = new ResourceManager("ABB.Robotics.RobotStudio.Addins.MultiMove.MultiMoveStrings", System.Reflection.Assembly.GetExecutingAssembly());
+            _rm = new ResourceManager("DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove.MultiMoveStrings", System.Reflection.Assembly.GetExecutingAssembly());
             this.Disposed += new EventHandler(RecalculateID_Disposed);
             DRAVEVIO.Robotics.RobotStudio.Selection.SelectedObjects.ObjectAdded += Selection_ObjectAdded;
             HelpContext.ContextHelpID = HelpContext.ContextHelp.MultiMoverecalculateID;

@@ -64,7 +64,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 
             foreach (RsTask task in controller.Tasks)
             {
-                if (task.Mechanism.MechanismType == MechanismType.Robot)
+                if (task.Mechanism.MechanismType == MechanismType.RobotArm)
                 {
                     RsDataDeclaration[] decls = task.FindDataDeclarationsByType(typeof(RsGenericDataDeclaration));
                     foreach (RsDataDeclaration decl in decls)
@@ -90,7 +90,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 
             foreach (CKT_Kinematics kinematic in kinCollection)
             {
-                if ((kinematic.Enabled) && (kinematic.ParentMechanismAKS.MechanismType == MechanismType.Robot))
+                if ((kinematic.Enabled) && (kinematic.ParentMechanismAKS.MechanismType == MechanismType.RobotArm))
                 {
                     RsTask task = kinematic.ParentMechanismAKS.Task;
                     for (int i = 0; i < task.DataDeclarations.Count; i++)
