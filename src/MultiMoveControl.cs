@@ -447,7 +447,8 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
             ultraGridColumn1.Width = 34;
             ultraGridColumn2.AutoSizeEdit = Infragistics.Win.DefaultableBoolean.True;
             ultraGridColumn2.AutoSizeMode = Infragistics.Win.UltraWinGrid.ColumnAutoSizeMode.AllRowsInBand;
-            ultraGridColumn2.CellActivation = Infragistics.Win.UltraWinGrid.Activation.ActivateOnly;
+            ultraGridColumn2.CellActivation = Infragistics.Win.UltraWinGrid.Activation.AllowEdit;
+            ultraGridColumn2.ValueList = valueList1;
             resources.ApplyResources(appearance4, "appearance4");
             ultraGridColumn2.CellAppearance = appearance4;
             resources.ApplyResources(appearance5, "appearance5");

@@ -151,7 +151,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 		private bool CancelButtonPressed;
 		private bool SyncMoveOnAdded;
 		private int currentID;
-		private const string multiTeachXMLFile = "addins\\MultiMoveInstructions.xml";
+		private static readonly string multiTeachXMLFile = System.IO.Path.Combine("addins", "MultiMoveInstructions.xml");
 		private const double ProcentageToValue = 0.01;
 		private const double ValueToProcentage = 100d;
 		private CKT_WatchPath m_WatchPath;

@@ -130,8 +130,8 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                             if (arragement == null)
                             {
                                 //generic data declaration -> tasklist name finding
-                                string localIdent = txtTaskArray.Text;
-                                int freeIndex = SearchTools.FindFreeIndex(CurrentSystem, txtTaskArray.Text);
+                                string localIdent = txtCreateTaskArray.Text;
+                                int freeIndex = SearchTools.FindFreeIndex(CurrentSystem, txtCreateTaskArray.Text);
                                 nameList = localIdent + freeIndex;
 
                                 //create new generic data declaration for tasks order
@@ -144,7 +144,8 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                         }
 
                         if (MechanismTools.IsExtAxisAloneInTask(kinematics.ParentMechanismAKS)
-                            || kinematics.ParentMechanismAKS.MechanismType == MechanismType.ExternalPositioner)
+                            || kinematics.ParentMechanismAKS.MechanismType == MechanismType.RobotPositioningSystem
+                            || kinematics.KinRole == CKT_Kinematics.eKT_KinRole.kinRoleTool)
                         {
                             // Program node name finding...
                             string localIdent = txtToolPathPrefix.Text;
@@ -240,7 +241,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                                     path.Instructions.Add(moveInstruction);
                                 }
                             }
-                            else if (kinematics.ParentMechanismAKS.MechanismType == MechanismType.ExternalPositioner)
+                            else if (kinematics.ParentMechanismAKS.MechanismType == MechanismType.RobotPositioningSystem)
                             {
                                 //seeking free target name
                                 string localIdent = txtTargetPrefix.Text;

@@ -34,6 +34,11 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 		Item = 1
 	}
 
+	enum imageIDs
+	{
+		idIconRed = 8
+	}
+
 	public enum AnalyzeStatus
 	{
 		Analyzing=0,
