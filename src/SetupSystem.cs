@@ -10,7 +10,6 @@ using System.Reflection;
 using System.Resources;
 using DRAVEVIO.Robotics.RobotStudio;
 using DRAVEVIO.Robotics.RobotStudio.Stations;
-using DRAVEVIO.Robotics.RobotStudio.Stations.Forms;
 using System.Collections;
 using System.IO;
 using QualeLia.MultiMove.API;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using DRAVEVIO.Robotics.RobotStudio.Stations;
 using DRAVEVIO.Robotics.RobotStudio.Environment;
-using DRAVEVIO.Robotics.RobotStudio.Stations.Forms;
 
 using DRAVEVIO.Robotics.Math;
 

@@ -5,7 +5,6 @@ using System.Drawing;
 using DRAVEVIO.Robotics.RobotStudio;
 using DRAVEVIO.Robotics.RobotStudio.Environment;
 using DRAVEVIO.Robotics.RobotStudio.Stations;
-using DRAVEVIO.Robotics.RobotStudio.Stations.Forms;
 
 namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 {

@@ -10,7 +10,6 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove {
     using Infragistics.Win.UltraWinExplorerBar;
     using DRAVEVIO.Robotics.Math;
     using Forms = System.Windows.Forms;
-    using DRAVEVIO.Robotics.RobotStudio.Stations.Forms;
 	
     public partial class MultiMoveControl : UserControl {
         enum InstructionType {

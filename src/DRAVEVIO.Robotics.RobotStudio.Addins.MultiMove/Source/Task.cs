@@ -1,5 +1,6 @@
 using System.Collections;
 using DRAVEVIO.Robotics.RobotStudio.Stations;
+using QualeLia.MultiMove.API;
 
 namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 {
