@@ -14,9 +14,10 @@ namespace Infragistics.Win.UltraWinDataSource
             Key = key;
         }
 
-        public string Key { get; }
         public Type DataType { get; set; }
         public DefaultableBoolean ReadOnly { get; set; }
+
+        internal string Key { get; }
     }
 
     public class UltraDataColumnsCollection

@@ -1,6 +1,6 @@
-// Stand-in for the Infragistics UltraDockManager: at EndInit each control pane's control fills its window and
-// the window area holding it is docked into the host control as its dock area says; PaneActivate is raised when
-// the pane's control gets the focus. Only the members MultiMove calls.
+// Stand-in for the Infragistics UltraDockManager: the designer code already puts each pane's control into its
+// docking window inside the host; the manager raises PaneActivate when a pane's control gets the focus.
+// Only the members MultiMove calls.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -49,10 +49,8 @@ namespace Infragistics.Win.UltraWinDock
     {
         public DockAreaPane(DockedLocation location, Guid id)
         {
-            DockedLocation = location;
         }
 
-        public DockedLocation DockedLocation { get; }
         public DockablePanesCollection Panes { get; } = new DockablePanesCollection();
     }
 
@@ -90,34 +88,15 @@ namespace Infragistics.Win.UltraWinDock
 
         public void EndInit()
         {
-            foreach (DockAreaPane area in DockAreas.List)
+            foreach (DockableControlPane pane in ControlPanes)
             {
-                foreach (DockableControlPane pane in area.Panes.List.OfType<DockableControlPane>())
-                {
-                    pane.Control.Dock = DockStyle.Fill;
-                    pane.Control.Enter += (s, e) => PaneActivate?.Invoke(this, new ControlPaneEventArgs());
-                    Control window = pane.Control;
-                    while (window.Parent != null && window.Parent != HostControl)
-                    {
-                        window = window.Parent;
-                    }
-                    if (window.Parent == HostControl)
-                    {
-                        window.Dock = DockStyle.Right;
-                        window.Width = area.Size.Width;
-                    }
-                }
+                pane.Control.Enter += (s, e) => PaneActivate?.Invoke(this, new ControlPaneEventArgs());
             }
         }
     }
 
     public class DockableWindow : Panel
     {
-        public DockableWindow()
-        {
-            Dock = DockStyle.Fill;
-        }
-
         public UltraDockManager Owner { get; set; }
     }
 

@@ -43,6 +43,8 @@ namespace Infragistics.Win.UltraWinEditors
 
     public class UltraComboEditor : ComboBox, ISupportInitialize
     {
+        private bool m_beforeDropDownRaised;
+
         public UltraComboEditor()
         {
             Items = new ValueListItemsCollection(base.Items);
@@ -70,9 +72,23 @@ namespace Infragistics.Win.UltraWinEditors
             DroppedDown = false;
         }
 
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            if (!DroppedDown)
+            {
+                BeforeDropDown?.Invoke(this, new CancelEventArgs());
+                m_beforeDropDownRaised = true;
+            }
+            base.OnMouseDown(e);
+        }
+
         protected override void OnDropDown(EventArgs e)
         {
-            BeforeDropDown?.Invoke(this, new CancelEventArgs());
+            if (!m_beforeDropDownRaised)
+            {
+                BeforeDropDown?.Invoke(this, new CancelEventArgs());
+            }
+            m_beforeDropDownRaised = false;
             base.OnDropDown(e);
         }
 

@@ -21,7 +21,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 
     public class GroupEventArgs : EventArgs
     {
-        public GroupEventArgs(UltraExplorerBarGroup group)
+        internal GroupEventArgs(UltraExplorerBarGroup group)
         {
             Group = group;
         }
@@ -31,7 +31,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 
     public class ItemEventArgs : EventArgs
     {
-        public ItemEventArgs(UltraExplorerBarItem item)
+        internal ItemEventArgs(UltraExplorerBarItem item)
         {
             Item = item;
         }
@@ -262,37 +262,51 @@ namespace Infragistics.Win.UltraWinExplorerBar
             return IsNavigationPane ? group == m_selected : group.Expanded;
         }
 
+        private int OpenHeight(UltraExplorerBarGroup group, int fill)
+        {
+            if (!IsOpen(group))
+            {
+                return 0;
+            }
+            if (group.Container == null)
+            {
+                return group.Items.List.Count * ItemHeight;
+            }
+            if (IsNavigationPane)
+            {
+                return fill;
+            }
+            return group.Settings.ContainerHeight > 0 ? group.Settings.ContainerHeight : group.Container.Height;
+        }
+
         protected override void OnLayout(LayoutEventArgs levent)
         {
             base.OnLayout(levent);
             List<UltraExplorerBarGroup> groups = Groups.List.Where(g => g.Visible).ToList();
-            int width = ClientSize.Width;
             int fill = Math.Max(0, ClientSize.Height - groups.Count * HeaderHeight);
+            int height = groups.Sum(g => HeaderHeight + OpenHeight(g, fill));
+            int scrollBar = SystemInformation.VerticalScrollBarWidth;
+            int width = ClientSize.Width - (height > ClientSize.Height && Width - ClientSize.Width < scrollBar ? scrollBar : 0);
             int y = 0;
             foreach (UltraExplorerBarGroup group in groups)
             {
                 group.HeaderBounds = new Rectangle(0, y, width, HeaderHeight);
                 y += HeaderHeight;
-                bool open = IsOpen(group);
+                int open = OpenHeight(group, fill);
                 if (group.Container != null)
                 {
-                    group.Container.Visible = open;
-                    if (open)
-                    {
-                        int height = IsNavigationPane ? fill : group.Settings.ContainerHeight > 0 ? group.Settings.ContainerHeight : group.Container.Height;
-                        group.Container.Dock = DockStyle.None;
-                        group.Container.Bounds = new Rectangle(0, y + AutoScrollPosition.Y, width, height);
-                        y += height;
-                    }
+                    group.Container.Visible = IsOpen(group);
+                    group.Container.Dock = DockStyle.None;
+                    group.Container.Bounds = new Rectangle(0, y + AutoScrollPosition.Y, width, open);
                 }
-                else if (open)
+                else
                 {
-                    foreach (UltraExplorerBarItem item in group.Items.List)
+                    for (int i = 0; i < group.Items.List.Count; i++)
                     {
-                        item.Bounds = new Rectangle(0, y, width, ItemHeight);
-                        y += ItemHeight;
+                        group.Items.List[i].Bounds = new Rectangle(0, y + i * ItemHeight, width, ItemHeight);
                     }
                 }
+                y += open;
             }
             Size minSize = new Size(0, IsNavigationPane ? 0 : y);
             if (AutoScrollMinSize != minSize)

@@ -4,7 +4,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
 using System.Linq;
@@ -29,7 +28,7 @@ namespace Infragistics.Win.UltraWinGrid
 
     public class CellEventArgs : EventArgs
     {
-        public CellEventArgs(UltraGridCell cell)
+        internal CellEventArgs(UltraGridCell cell)
         {
             Cell = cell;
         }
@@ -39,7 +38,7 @@ namespace Infragistics.Win.UltraWinGrid
 
     public class RowEventArgs : EventArgs
     {
-        public RowEventArgs(UltraGridRow row)
+        internal RowEventArgs(UltraGridRow row)
         {
             Row = row;
         }
@@ -162,13 +161,13 @@ namespace Infragistics.Win.UltraWinGrid
             Columns = new ColumnsCollection(this);
         }
 
-        public string Key { get; }
         public int Index { get; internal set; }
         public ColumnsCollection Columns { get; }
         public HeaderBase Header { get; } = new HeaderBase();
         public bool HeaderVisible { get; set; }
         public LabelPosition RowLayoutLabelPosition { get; set; }
 
+        internal string Key { get; }
         internal UltraGrid Grid { get; set; }
 
         internal UltraGridBand ParentBand => m_parentIndex < 0 ? null : Grid.DisplayLayout.Bands[m_parentIndex];
@@ -224,7 +223,6 @@ namespace Infragistics.Win.UltraWinGrid
             Key = key;
         }
 
-        public string Key { get; }
         public int Index => Band.Columns.List.IndexOf(this);
         public HeaderBase Header { get; } = new HeaderBase();
         public ColumnAutoSizeMode AutoSizeMode { get; set; }
@@ -242,10 +240,11 @@ namespace Infragistics.Win.UltraWinGrid
             set
             {
                 m_valueList = value;
-                Band.Grid.Rebuild();
+                Band?.Grid?.Rebuild();
             }
         }
 
+        internal string Key { get; }
         internal UltraGridBand Band { get; set; }
 
         internal Type DataType => Band.DataBand?.Columns.Find(Key)?.DataType;
@@ -452,7 +451,6 @@ namespace Infragistics.Win.UltraWinGrid
             AllowUserToDeleteRows = false;
             AllowUserToResizeRows = false;
             AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
-            EditMode = DataGridViewEditMode.EditOnEnter;
             RowHeadersWidth = 24;
         }
 
@@ -494,6 +492,7 @@ namespace Infragistics.Win.UltraWinGrid
             }
             bool loading = m_loading;
             m_loading = true;
+            CurrentCell = null;
             base.Rows.Clear();
             m_shown.Clear();
             int count = bands.Max(b => b.ShownColumns.Count());
@@ -524,20 +523,7 @@ namespace Infragistics.Win.UltraWinGrid
             List<UltraGridCell> cells = ShownCells(row);
             foreach (UltraGridCell cell in cells)
             {
-                DataGridViewCell viewCell;
-                if (cell.Column.IsCheckBox)
-                {
-                    viewCell = new DataGridViewCheckBoxCell();
-                }
-                else if (cell.Column.ValueList != null)
-                {
-                    viewCell = new DataGridViewComboBoxCell { FlatStyle = FlatStyle.Flat };
-                }
-                else
-                {
-                    viewCell = new DataGridViewTextBoxCell();
-                }
-                viewRow.Cells.Add(viewCell);
+                viewRow.Cells.Add(cell.Column.IsCheckBox ? new DataGridViewCheckBoxCell() : (DataGridViewCell)new DataGridViewTextBoxCell());
             }
             for (int i = cells.Count; i < Columns.Count; i++)
             {
@@ -548,7 +534,7 @@ namespace Infragistics.Win.UltraWinGrid
             m_shown.Add(row);
             for (int i = 0; i < Columns.Count; i++)
             {
-                viewRow.Cells[i].ReadOnly = i >= cells.Count || cells[i].Column.CellActivation == Activation.ActivateOnly || !(viewRow.Cells[i] is DataGridViewTextBoxCell);
+                viewRow.Cells[i].ReadOnly = i >= cells.Count || !IsTextEdit(cells[i]);
                 if (i < cells.Count)
                 {
                     ShowCell(viewRow.Cells[i], cells[i]);
@@ -556,8 +542,8 @@ namespace Infragistics.Win.UltraWinGrid
             }
             if (depth > 0)
             {
-                viewRow.Cells[0].Style.Alignment = DataGridViewContentAlignment.MiddleLeft;
-                viewRow.Cells[0].Style.Padding = new Padding(depth * Indent, 0, 0, 0);
+                viewRow.DefaultCellStyle.BackColor = SystemColors.Control;
+                viewRow.DefaultCellStyle.Padding = new Padding(depth * Indent, 0, 0, 0);
             }
             if (row.Expanded)
             {
@@ -576,14 +562,19 @@ namespace Infragistics.Win.UltraWinGrid
             return row.Band.ShownColumns.Select(c => row.Cells[c.Index]).ToList();
         }
 
+        private static bool IsTextEdit(UltraGridCell cell)
+        {
+            return cell.Column.CellActivation != Activation.ActivateOnly && !cell.Column.IsCheckBox && cell.Column.ValueList == null;
+        }
+
+        private UltraGridCell ViewCell(int row, int column)
+        {
+            List<UltraGridCell> cells = ShownCells(m_shown[row]);
+            return column < cells.Count ? cells[column] : null;
+        }
+
         private static void ShowCell(DataGridViewCell viewCell, UltraGridCell cell)
         {
-            DataGridViewComboBoxCell combo = viewCell as DataGridViewComboBoxCell;
-            if (combo != null)
-            {
-                combo.Items.Clear();
-                combo.Items.Add(cell.Text);
-            }
             viewCell.Value = viewCell is DataGridViewCheckBoxCell ? (object)Equals(cell.Value, true) : cell.Text;
             viewCell.Style.BackColor = cell.Appearance.BackColor;
             viewCell.Style.ForeColor = cell.Appearance.ForeColor;
@@ -606,27 +597,26 @@ namespace Infragistics.Win.UltraWinGrid
         protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
         {
             base.OnCellValueChanged(e);
-            if (m_loading || e.RowIndex < 0)
+            UltraGridCell cell = m_loading || e.RowIndex < 0 ? null : ViewCell(e.RowIndex, e.ColumnIndex);
+            if (cell == null)
             {
                 return;
             }
-            List<UltraGridCell> cells = ShownCells(m_shown[e.RowIndex]);
-            if (e.ColumnIndex >= cells.Count)
-            {
-                return;
-            }
-            UltraGridCell cell = cells[e.ColumnIndex];
             object value = base.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
             BeginInvoke((Action)(() =>
             {
                 try
                 {
-                    UserEdit(cell, value, false);
+                    if (IsTextEdit(cell))
+                    {
+                        UserEdit(cell, value, false);
+                        return;
+                    }
                 }
                 catch (FormatException)
                 {
-                    RefreshCell(cell);
                 }
+                RefreshCell(cell);
             }));
         }
 
@@ -644,12 +634,11 @@ namespace Infragistics.Win.UltraWinGrid
                 row.Expanded = !row.Expanded;
                 BeginInvoke((Action)Rebuild);
             }
-            List<UltraGridCell> cells = ShownCells(row);
-            if (hit.Type != DataGridViewHitTestType.Cell || hit.ColumnIndex >= cells.Count || cells[hit.ColumnIndex].Column.CellActivation == Activation.ActivateOnly)
+            UltraGridCell cell = hit.Type == DataGridViewHitTestType.Cell ? ViewCell(hit.RowIndex, hit.ColumnIndex) : null;
+            if (cell == null || cell.Column.CellActivation == Activation.ActivateOnly)
             {
                 return;
             }
-            UltraGridCell cell = cells[hit.ColumnIndex];
             if (cell.Column.IsCheckBox)
             {
                 BeginInvoke((Action)(() => UserEdit(cell, !Equals(cell.Value, true), false)));
@@ -682,6 +671,29 @@ namespace Infragistics.Win.UltraWinGrid
             }
             CellChange?.Invoke(this, args);
             AfterCellUpdate?.Invoke(this, args);
+        }
+
+        protected override void OnCellPainting(DataGridViewCellPaintingEventArgs e)
+        {
+            base.OnCellPainting(e);
+            if (e.RowIndex < 0)
+            {
+                return;
+            }
+            if (e.ColumnIndex == -1)
+            {
+                e.Paint(e.CellBounds, DataGridViewPaintParts.Background | DataGridViewPaintParts.Border);
+                TextRenderer.DrawText(e.Graphics, (string)e.Value, Font, e.CellBounds, ForeColor);
+                e.Handled = true;
+            }
+            else if (ViewCell(e.RowIndex, e.ColumnIndex)?.Column.ValueList != null)
+            {
+                e.Paint(e.CellBounds, DataGridViewPaintParts.All);
+                int x = e.CellBounds.Right - 12;
+                int y = e.CellBounds.Top + e.CellBounds.Height / 2 - 2;
+                e.Graphics.FillPolygon(SystemBrushes.ControlText, new[] { new Point(x, y), new Point(x + 8, y), new Point(x + 4, y + 4) });
+                e.Handled = true;
+            }
         }
 
         protected override void OnCurrentCellChanged(EventArgs e)

@@ -15,7 +15,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
     public class ToolClickEventArgs : EventArgs
     {
-        public ToolClickEventArgs(ToolBase tool)
+        internal ToolClickEventArgs(ToolBase tool)
         {
             Tool = tool;
         }

@@ -70,11 +70,7 @@ namespace Infragistics.Win
         private readonly List<ValueListItem> m_items = new List<ValueListItem>();
         private readonly IList m_mirror;
 
-        public ValueListItemsCollection()
-        {
-        }
-
-        internal ValueListItemsCollection(IList mirror)
+        internal ValueListItemsCollection(IList mirror = null)
         {
             m_mirror = mirror;
         }
