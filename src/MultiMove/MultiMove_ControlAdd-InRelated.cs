@@ -529,7 +529,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                     }
                     else
                     {
-                        LogMessage msg = null;
+                        LogMessage msg = new LogMessage(m_Resource.GetString("INFO_STATUS_ERROR"), LogMessageSeverity.Error);
                         lblPathStatus.Text = m_Resource.GetString("INFO_STATUS_ERROR");
                         try
                         {

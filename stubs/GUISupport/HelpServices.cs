@@ -27,11 +27,18 @@ namespace DRAVEVIOInternal.GUISupport
                 if (m_helpParent != null)
                 {
                     m_helpParent.HelpRequested -= OnHelpRequested;
+                    m_helpParent.KeyDown -= OnKeyDown;
                 }
                 m_helpParent = value;
                 if (value != null)
                 {
                     value.HelpRequested += OnHelpRequested;
+                }
+                // Mono raises no HelpRequested on F1: the parent form hands the key over.
+                if (value is Form form)
+                {
+                    form.KeyPreview = true;
+                    form.KeyDown += OnKeyDown;
                 }
             }
         }
@@ -40,6 +47,15 @@ namespace DRAVEVIOInternal.GUISupport
         {
             HelpServices.ShowHelp(HelpID);
             e.Handled = true;
+        }
+
+        private void OnKeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.F1)
+            {
+                HelpServices.ShowHelp(HelpID);
+                e.SuppressKeyPress = true;
+            }
         }
     }
 }

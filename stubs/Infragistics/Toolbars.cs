@@ -100,6 +100,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 ToolBase clicked = tool;
                 menu.Items.Add(shared.SharedProps.Caption ?? tool.Key, null, (s, e) => ToolClick?.Invoke(this, new ToolClickEventArgs(clicked)));
             }
+            control.ContextMenuStrip = menu;
             menu.Show(control, location);
         }
 

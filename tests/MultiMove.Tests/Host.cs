@@ -134,5 +134,23 @@ namespace MultiMove.Tests
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Static).GetValue(owner);
         }
+
+        // Edits a grid cell as a person does: ticks a box, types a value, or (fromList) chooses the value list item with that text.
+        public static void Edit(Infragistics.Win.UltraWinGrid.UltraGrid grid, Infragistics.Win.UltraWinGrid.UltraGridCell cell, object value, bool fromList = false)
+        {
+            if (fromList)
+            {
+                value = cell.Column.ValueList.ValueListItems.First(i => i.DisplayText == (string)value).DataValue;
+            }
+            typeof(Infragistics.Win.UltraWinGrid.UltraGrid).GetMethod("UserEdit", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new[] { cell, value, fromList });
+        }
+
+        // Clicks the header of an explorer bar group.
+        public static void ClickGroup(Infragistics.Win.UltraWinExplorerBar.UltraExplorerBar bar, string key)
+        {
+            object group = bar.Groups[key];
+            System.Drawing.Rectangle header = (System.Drawing.Rectangle)group.GetType().GetProperty("HeaderBounds", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(group);
+            Raise(bar, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, header.X + 2, header.Y + 2 + bar.AutoScrollPosition.Y, 0));
+        }
     }
 }

@@ -136,6 +136,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove {
                 if (inst.addID) {
                     // Set the ID argument
                     Instruction.InstructionArguments["ID"].Value = (currentID + (int)numMultiTeachIDStepRate.Value).ToString();
+                    Instruction.InstructionArguments["ID"].Enabled = true;
                 }
 
                 // The first move instruction always have CONC = false.
@@ -157,6 +158,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove {
                                                 m_Resource.GetString("MULTITEACH_MESSAGE_REMOVE_HEADER"),
                                                 MessageBoxButtons.YesNo);
             if (dr == DialogResult.Yes) {
+                Project.ActiveProject.ProjectObjectRemoved -= new ProjectObjectRemovedEventHandler(ActiveProject_ProjectObjectRemoved);
                 foreach (object o in multiTeachData.Values) {
                     if ( o is RsPathProcedure ) {                
                         try {
@@ -235,7 +237,8 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove {
                     continue;
                 }
 
-                if ((mech.ParentMechanismAKS.MechanismType != MechanismType.RobotArm) ||
+                if (((mech.ParentMechanismAKS.MechanismType != MechanismType.RobotArm) &&
+                    (mech.ParentMechanismAKS.MechanismType != MechanismType.RobotPositioningSystem)) ||
                     (inst.offInstruction.Length == 0))
                 {
                     continue;

@@ -50,7 +50,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
             {
               if (kinematics.Enabled)
               {
-                if (kinematics.ParentMechanismAKS.MechanismType == DRAVEVIO.Robotics.RobotStudio.Stations.MechanismType.RobotArm || kinematics.ParentMechanismAKS.MechanismType == DRAVEVIO.Robotics.RobotStudio.Stations.MechanismType.ExternalAxis)
+                if (kinematics.ParentMechanismAKS.MechanismType == DRAVEVIO.Robotics.RobotStudio.Stations.MechanismType.RobotArm || kinematics.ParentMechanismAKS.MechanismType == DRAVEVIO.Robotics.RobotStudio.Stations.MechanismType.ExternalAxis || kinematics.ParentMechanismAKS.MechanismType == DRAVEVIO.Robotics.RobotStudio.Stations.MechanismType.RobotPositioningSystem)
                 {                  
                   RsGenericDataDeclaration dec = new RsGenericDataDeclaration(name, "Tasks", dim);
                   dec.StorageType = RapidStorageType.Constant;
@@ -115,7 +115,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
             if (kinematics.Enabled)
             {
               if(kinematics.ParentMechanismAKS.MechanismType == DRAVEVIO.Robotics.RobotStudio.Stations.MechanismType.RobotArm
-                || kinematics.ParentMechanismAKS.MechanismType == DRAVEVIO.Robotics.RobotStudio.Stations.MechanismType.ExternalAxis)
+                || kinematics.ParentMechanismAKS.MechanismType == DRAVEVIO.Robotics.RobotStudio.Stations.MechanismType.ExternalAxis || kinematics.ParentMechanismAKS.MechanismType == DRAVEVIO.Robotics.RobotStudio.Stations.MechanismType.RobotPositioningSystem)
                 tasks.Add(kinematics.ParentMechanismAKS.Task.Name);
             }
           }

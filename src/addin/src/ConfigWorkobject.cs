@@ -86,13 +86,14 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 
 			set
 			{
+				_selectedworkobject = value;
 				if (_state == CheckState.Unchecked)
 				{
-					_selectedworkobject = txtWorkObject.Text;
+					txtWorkObject.Text = value;
 				}
 				else
 				{
-					_selectedworkobject = cmbWorkObject.Text;
+					cmbWorkObject.Text = value;
 				}
 			}
 		}

@@ -1,7 +1,9 @@
-// Stand-in for the host's (RobotStudio-like CAD host) main window: command buttons, docked tool windows, the log.
+// Stand-in for the host's (RobotStudio-like CAD host) main window: command buttons, a browser of the station's paths
+// (choosing one selects it), docked tool windows, the log.
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using DRAVEVIO.Robotics.RobotStudio.Stations;
 
 namespace DRAVEVIO.Robotics.RobotStudio.Environment
 {
@@ -10,6 +12,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Environment
         private readonly FlowLayoutPanel m_commands = new FlowLayoutPanel();
         private readonly Panel m_dockArea = new Panel();
         private readonly ListBox m_log = new ListBox();
+        private readonly TreeView m_browser = new TreeView();
         private readonly Dictionary<CommandBarButton, CheckBox> m_buttons = new Dictionary<CommandBarButton, CheckBox>();
         private readonly Timer m_timer = new Timer();
 
@@ -35,7 +38,24 @@ namespace DRAVEVIO.Robotics.RobotStudio.Environment
                     Logger.Activate((LogMessage)m_log.SelectedItem);
                 }
             };
+            m_browser.Dock = DockStyle.Left;
+            m_browser.Width = 180;
+            m_browser.AfterSelect += (sender, e) =>
+            {
+                Selection.SelectedObjects.Clear();
+                Selection.SelectedObjects.Add(e.Node.Tag);
+            };
+            Project.ActiveProjectChanged += (sender, e) => FillBrowser();
+            ProjectObject.ProjectObjectChanged += (sender, e) =>
+            {
+                if (e.ChangeType != ProjectObjectChangeType.Modified && e.ChangedObject is RsPathProcedure && e.ChangedObject.OwnerProject == Project.ActiveProject)
+                {
+                    FillBrowser();
+                }
+            };
+            FillBrowser();
             Controls.Add(m_dockArea);
+            Controls.Add(m_browser);
             Controls.Add(m_log);
             Controls.Add(m_commands);
             foreach (LogMessage message in Logger.Messages)
@@ -63,6 +83,36 @@ namespace DRAVEVIO.Robotics.RobotStudio.Environment
             }
             frame.Visible = window.Visible;
             m_dockArea.Controls.Add(frame);
+        }
+
+        private void FillBrowser()
+        {
+            if (InvokeRequired)
+            {
+                BeginInvoke((MethodInvoker)FillBrowser);
+                return;
+            }
+            m_browser.Nodes.Clear();
+            Station station = Project.ActiveProject as Station;
+            if (station == null)
+            {
+                return;
+            }
+            foreach (RsIrc5Controller controller in station.Irc5Controllers)
+            {
+                TreeNode node = m_browser.Nodes.Add(controller.Name);
+                node.Tag = controller;
+                foreach (RsTask task in controller.Tasks)
+                {
+                    TreeNode taskNode = node.Nodes.Add(task.Name);
+                    taskNode.Tag = task;
+                    foreach (RsPathProcedure path in task.PathProcedures)
+                    {
+                        taskNode.Nodes.Add(path.Name).Tag = path;
+                    }
+                }
+            }
+            m_browser.ExpandAll();
         }
 
         private void AddLogLine(LogMessage message)

@@ -80,6 +80,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                 {
                     RsMoveInstruction moveInstruction = (RsMoveInstruction)kirinst;
                     moveInstruction.InstructionArguments["ID"].Value = (idStart + (idStep * ix)).ToString();
+                    moveInstruction.InstructionArguments["ID"].Enabled = true;
                     ix++;
                     moveInstruction.InstructionArguments["CONC"].Enabled = false; //ALways disable CONC
 
