@@ -100,17 +100,17 @@ namespace MultiMove.Tests
             Application.DoEvents();
         }
 
-        // Runs the action; the first modal dialog it opens is handed to answer (which closes it).
-        public static void Modal(Action action, Action<Form> answer)
+        // Runs the action; once find finds what it opened (a dialog, a button on it), answer gets it and closes it.
+        public static void Modal<T>(Action action, Func<T> find, Action<T> answer) where T : class
         {
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (sender, e) =>
             {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
-                if (dialog != null)
+                T found = find();
+                if (found != null)
                 {
                     timer.Stop();
-                    answer(dialog);
+                    answer(found);
                 }
             };
             timer.Start();
@@ -118,10 +118,15 @@ namespace MultiMove.Tests
             finally { timer.Dispose(); }
         }
 
-        // Answers a message box with the button whose text contains the given word.
+        public static void Modal(Action action, Action<Form> answer)
+        {
+            Modal(action, () => Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible), answer);
+        }
+
+        // Answers the topmost message box with the button of that text.
         public static void Answer(Action action, string button)
         {
-            Modal(action, dialog => Click(All<Button>(dialog).First(b => b.Text.Replace("&", "").Contains(button))));
+            Modal(action, () => Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).SelectMany(f => All<Button>(f)).LastOrDefault(b => b.Text.Replace("&", "") == button), Click);
         }
 
         public static List<string> Log()

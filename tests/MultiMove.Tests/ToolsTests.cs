@@ -37,32 +37,9 @@ namespace MultiMove.Tests
             return Host.All<T>(tools).FirstOrDefault();
         }
 
-        // Like Host.Modal, also for a dialog over another: answer gets what find finds once shown.
-        private static void Modal<T>(Action action, Func<T> find, Action<T> answer) where T : class
-        {
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (sender, e) =>
-            {
-                T found = find();
-                if (found != null)
-                {
-                    timer.Stop();
-                    answer(found);
-                }
-            };
-            timer.Start();
-            try { action(); }
-            finally { timer.Dispose(); }
-        }
-
         private static T Shown<T>() where T : Form
         {
             return Application.OpenForms.OfType<T>().LastOrDefault(f => f.Modal && f.Visible);
-        }
-
-        private static void Answer(Action action, string button)
-        {
-            Modal(action, () => Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).SelectMany(f => Host.All<Button>(f)).LastOrDefault(b => b.Text.Replace("&", "") == button), Host.Click);
         }
 
         // Chooses STN_1 as the workpiece robot and the first tool robots; returns the work object step.
@@ -93,7 +70,7 @@ namespace MultiMove.Tests
             Host.Click(next);
             Host.Click(Host.Find<Button>(wizard, "ButtonPrevious"));
             Host.Click(next);
-            Answer(() => Modal(() => Host.Click(next), Shown<WorkobjectAttachDialog>, attach =>
+            Host.Answer(() => Host.Modal(() => Host.Click(next), Shown<WorkobjectAttachDialog>, attach =>
             {
                 ComboBox units = Host.Find<ComboBox>(attach);
                 Host.Raise(units, "OnDropDown", EventArgs.Empty);
@@ -128,7 +105,7 @@ namespace MultiMove.Tests
                 RsIrc5Controller controller = station.Irc5Controllers[0];
                 controller.MechanicalUnits.Add(new RsMechanicalUnit("STN_1B", MechanicalUnitType.Positioner, controller.MechanicalUnits[0].Mechanism));
                 MultiMoveControl window = null;
-                Modal(() => Answer(() => window = Host.Open(station), "Yes"), Shown<SetupSystem>, wizard => Configure(wizard, 1));
+                Host.Modal(() => Host.Answer(() => window = Host.Open(station), "Yes"), Shown<SetupSystem>, wizard => Configure(wizard, 1));
                 Assert.Equal("False STN_1B", Carrier(station, 2, "wobjStn"));
                 Assert.Equal(new[] { "Workpiece", "Tool", "Tool" }, Roles(window));
             });
@@ -146,7 +123,7 @@ namespace MultiMove.Tests
                 Host.Answer(() => window = Host.Open(station), "No");
                 Assert.Equal(new[] { "Workpiece", "Workpiece", "Workpiece" }, Roles(window));
                 string help = null;
-                Modal(() => Tool<ToolBase>(window, "Config", "Setup"), Shown<SetupSystem>, wizard =>
+                Host.Modal(() => Tool<ToolBase>(window, "Config", "Setup"), Shown<SetupSystem>, wizard =>
                 {
                     Host.Raise(wizard, "OnKeyDown", new KeyEventArgs(Keys.F1));
                     help = Host.Log().Last();
@@ -170,7 +147,7 @@ namespace MultiMove.Tests
                 Station station = Example.Program.BuildStation();
                 MultiMoveControl window = Host.Open(station);
                 List<string> seen = new List<string>();
-                Modal(() => Tool<ToolBase>(window, "Config", "Setup"), Shown<SetupSystem>, wizard =>
+                Host.Modal(() => Tool<ToolBase>(window, "Config", "Setup"), Shown<SetupSystem>, wizard =>
                 {
                     ConfigWorkobject wobj = ToolRobots(wizard, 1)[0];
                     TextBox name = Host.Find<TextBox>(wobj, "txtWorkObject");
@@ -201,7 +178,7 @@ namespace MultiMove.Tests
                 }
                 MultiMoveControl window = Host.Open(station);
                 string[] states = null;
-                Modal(() => Tool<ToolBase>(window, "Compare"), Shown<AnalyzeDialog>, dialog =>
+                Host.Modal(() => Tool<ToolBase>(window, "Compare"), Shown<AnalyzeDialog>, dialog =>
                 {
                     Button next = Host.Find<Button>(dialog, "ButtonNext");
                     foreach (ComboBox paths in Host.All<SelectPathInTask>(dialog).Skip(1).Select(t => Host.Find<ComboBox>(t)))
