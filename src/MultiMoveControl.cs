@@ -1186,6 +1186,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
             // 
             resources.ApplyResources(this.txtTargetPrefix, "txtTargetPrefix");
             this.txtTargetPrefix.Name = "txtTargetPrefix";
+            this.txtTargetPrefix.TextChanged += new System.EventHandler(this.TextCheck);
             // 
             // lblTargetPrefix
             // 
@@ -1198,6 +1199,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
             resources.ApplyResources(this.txtToolPathPrefix, "txtToolPathPrefix");
             this.txtToolPathPrefix.MaxLength = 16;
             this.txtToolPathPrefix.Name = "txtToolPathPrefix";
+            this.txtToolPathPrefix.TextChanged += new System.EventHandler(this.TextCheck);
             this.txtToolPathPrefix.Tag = "";
             // 
             // lblToolPathPrefix
@@ -1211,6 +1213,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
             resources.ApplyResources(this.txtCreateTaskArray, "txtCreateTaskArray");
             this.txtCreateTaskArray.MaxLength = 16;
             this.txtCreateTaskArray.Name = "txtCreateTaskArray";
+            this.txtCreateTaskArray.TextChanged += new System.EventHandler(this.TextCheck);
             this.txtCreateTaskArray.Tag = "";
             // 
             // lblCreateTasks
@@ -1224,6 +1227,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
             resources.ApplyResources(this.txtCreateSyncIdent, "txtCreateSyncIdent");
             this.txtCreateSyncIdent.MaxLength = 16;
             this.txtCreateSyncIdent.Name = "txtCreateSyncIdent";
+            this.txtCreateSyncIdent.TextChanged += new System.EventHandler(this.TextCheck);
             // 
             // lblCreateSyncident
             // 

@@ -433,9 +433,10 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                 _wobj.DropDown += new EventHandler(_wobj_DropDown);
                 _wobj.DataChanged += new EventHandler(_wobj_DataChanged);
 
-                if (m_Workobject != null)
+                foreach (WorkObjectConfig data in m_Workobject ?? new ArrayList())
                 {
-                    WorkObjectConfig data = (WorkObjectConfig)m_Workobject[i];
+                    if (data.Robot != robot)
+                        continue;
                     if (data.State == CheckState.Checked)
                     {
                         _wobj.CheckStatus = CheckState.Checked;
@@ -770,7 +771,6 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                 if (kin.ParentMechanismAKS.CalculateInverseKinematics(kin.PathCollection.FirstRsTarget, kin.ParentMechanismAKS.Task.ActiveTool, false, out toolJoints))
                 {
                     kin.ParentMechanismAKS.SetJointValues(toolJoints, true);
-                    flag = true;
                 }
                 else
                 {

@@ -240,6 +240,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                                     }
                                     path.Instructions.Add(moveInstruction);
                                 }
+                                fromWobjmatrix = moveData.Frame_ToPoint;
                             }
                             else if (kinematics.ParentMechanismAKS.MechanismType == MechanismType.RobotPositioningSystem)
                             {
@@ -351,6 +352,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 
                         Logger.AddMessage(new LogMessage(string.Format(m_Resource.GetString("ERROR_ACTIVE_WOBJ"), kin.ParentMechanismAKS.Task, kin.ParentMechanismAKS.Task.ActiveWorkObject), LogMessageSeverity.Error));
                         
+                        ListenToPathEvents(true);
                         return;
                     }
                 }

@@ -329,6 +329,8 @@ namespace QualeLia.MultiMove.API
         private List<CKT_Step> m_steps = new List<CKT_Step>();
         private int m_index = -1;
         private bool m_kinematicsChanged;
+        private bool m_valid;
+        private string m_settings;
 
         public enum eKT_EventReason
         {
@@ -345,7 +347,8 @@ namespace QualeLia.MultiMove.API
             m_owner = owner;
         }
 
-        public bool IsValid { get; private set; }
+        // A change to a motion setting since the calculation makes it invalid, as a path change does.
+        public bool IsValid => m_valid && m_settings == Settings();
 
         public bool IsCreateOutputAllowed => IsValid && !m_kinematicsChanged;
 
@@ -383,15 +386,28 @@ namespace QualeLia.MultiMove.API
         internal void Set(List<CKT_Step> steps, bool valid)
         {
             m_steps = steps;
-            IsValid = valid;
+            m_valid = valid;
+            m_settings = Settings();
             m_kinematicsChanged = false;
             m_index = m_owner.Calculation.EnabledSimOnline ? steps.Count - 1 : -1;
         }
 
         internal void Invalidate(bool pathChanged)
         {
-            IsValid = IsValid && !pathChanged;
+            m_valid = m_valid && !pathChanged;
             m_kinematicsChanged = true;
+        }
+
+        private string Settings()
+        {
+            string settings = string.Join(" ", m_owner.Constraints.Weights);
+            foreach (CKT_Kinematics kin in m_owner.KinematicsCollection)
+            {
+                settings += "|" + string.Join(" ", kin.GetWeightsAKS()) + " " + kin.ConstraintsAttached + " " + string.Join(" ", kin.ConstraintsDesiredJointValues)
+                    + " " + kin.EnabledTolerance + " " + string.Join(" ", kin.StartValuesTolerance) + " " + string.Join(" ", kin.WeightsTolerance)
+                    + " " + string.Join(" ", CKT_Tools.Convert_Matrix4ToEulerZYX(kin.ToolOffset));
+            }
+            return settings;
         }
 
         internal void RaiseStatus(eKT_EventReason reason, bool ok)

@@ -61,7 +61,8 @@ namespace QualeLia.MultiMove.API
                 {
                     continue;
                 }
-                if (e.ChangedObject == kin.ParentMechanismAKS)
+                // A mechanism change matters only to a calculated simulation: after a failed or cancelled one, the rollback is none.
+                if (e.ChangedObject == kin.ParentMechanismAKS && Simulation.IsValid)
                 {
                     Simulation.Invalidate(false);
                     WatchDog.Raise(CKT_WatchDog.eKT_EventReason.KinematicsChanged);

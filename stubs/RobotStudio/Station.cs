@@ -157,7 +157,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Stations
         {
             double[] old = m_joints;
             m_joints = (double[])values.Clone();
-            Project.UndoContext.Record(() => SetJointValues(old, true));
+            Project.UndoContext.Record(() => SetJointValues(old, notifyChange));
             if (notifyChange)
             {
                 Raise(ProjectObjectChangeType.Modified);

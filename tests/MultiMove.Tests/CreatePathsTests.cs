@@ -55,6 +55,8 @@ namespace MultiMove.Tests
                 moves.Remove(moves[1]);
                 moves.Add(new RsMoveInstruction(rob1, "Move", "Default", MotionType.Joint, "wobjPart", "p20", "tGun"), moves[0]);
                 moves.Add(new RsMoveInstruction(rob1, "Move", "Default", "wobjPart", "p30", "p40", "tGun"), moves[1]);
+                // The circle point lines up with the work object origin and the end point, not with the start point.
+                rob1.Targets[2].Transform.Matrix = new Matrix4(new Vector3(0.15, 0.05, 0.025), new Vector3(0, 0, Math.PI));
 
                 MultiMoveControl window = PlayThenCreate(station);
 
@@ -94,6 +96,14 @@ namespace MultiMove.Tests
                 Assert.Equal(error, Host.Field<ErrorProvider>(window, "m_ErrorProvider").GetError(Host.Find<Button>(window, "btnCreatePaths")));
                 Assert.Equal(error, Host.Log().Last());
                 Assert.All(station.Irc5Controllers[0].Tasks, task => Assert.Null(task.FindPathProcedureFromModuleScope("Path_1", "")));
+                station.Irc5Controllers[0].Tasks[1].PathProcedures[0].Name = "Path_12";
+                Assert.Equal(System.Drawing.Color.Red, Host.Find<Button>(window, "btnUpDatePathGrid").BackColor);
+
+                UltraTextEditor prefix = Host.Find<UltraTextEditor>(window, "txtToolPathPrefix");
+                prefix.Text = "";
+                Assert.False(Host.Find<Button>(window, "btnCreatePaths").Enabled);
+                prefix.Text = "Path_";
+                Assert.True(Host.Find<Button>(window, "btnCreatePaths").Enabled);
             });
         }
     }

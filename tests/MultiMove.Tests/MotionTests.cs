@@ -130,6 +130,21 @@ namespace MultiMove.Tests
         }
 
         [Fact]
+        public void ApplyReportsAToolRobotThatCannotReachItsFirstTarget()
+        {
+            Host.Ui(() =>
+            {
+                Station station = Example.Program.BuildStation();
+                Robot(station, "ROB_1").SetJointLimits(new double[6], new double[6]);
+                MultiMoveControl window = Open(station);
+                Pick(Host.Find<UltraComboEditor>(window, "cmbLockMechanism"), "STN_1");
+                Host.Click(Host.Find<Button>(window, "btnSetStartPosition"));
+                Assert.Equal("Could not move to the start position.", Host.Log().Last());
+                Near(At(Robot(station, "ROB_2"), 0), Robot(station, "ROB_2"));
+            });
+        }
+
+        [Fact]
         public void MotionGridsReadAndWriteEachRobotsOwnKinematics()
         {
             Host.Ui(() =>
@@ -200,6 +215,13 @@ namespace MultiMove.Tests
                 Assert.Equal("End of path reached.", Host.Log().Last());
                 Hold(Host.Find<Button>(window, "btnFastbwd"), () => rob1.GetJointValues()[1] == At(rob1, 0)[1]);
                 Hold(Host.Find<Button>(window, "btnFastfwd"), () => rob1.GetJointValues()[1] == At(rob1, 3)[1]);
+
+                CKT_Simulation simulation = Host.Field<CKT_QualeLia>(window, "m_qualelia").Simulation;
+                Assert.True(simulation.IsValid);
+                UltraGrid offset = Host.Find<UltraGrid>(window, "grdToolOffset");
+                Pick(Host.Find<UltraComboEditor>(window, "cmbToolOffsetRobots"), "ROB_1");
+                Host.Edit(offset, offset.Rows[0].Cells[2], 30.0);
+                Assert.False(simulation.IsValid);
             });
         }
 
@@ -243,6 +265,7 @@ namespace MultiMove.Tests
                 Host.Click(play);
                 Wait(() => play.Text == "Play");
                 Assert.StartsWith("Calculation failed.", Host.Log().Last());
+                Assert.Equal("Error", Lamp(window));
 
                 ListBox log = Host.All<ListBox>(window.TopLevelControl).First();
                 log.SelectedIndex = log.Items.Count - 1;

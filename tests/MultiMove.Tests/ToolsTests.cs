@@ -156,10 +156,21 @@ namespace MultiMove.Tests
                         name.Text = text;
                         seen.Add(Host.Find<Button>(wizard, "ButtonNext").Enabled + " " + Host.Field<ErrorProvider>(wobj, "ErrProvider").GetError(name));
                     }
+                    // Back from the summary to the tool robots: a robot keeps its saved name, one ticked since gets an empty row.
+                    Host.Click(Host.Find<Button>(wizard, "ButtonNext"));
+                    Host.Click(Host.Find<Button>(wizard, "ButtonPrevious"));
+                    foreach (int ticked in new[] { 1, 0 })
+                    {
+                        Host.Click(Host.Find<Button>(wizard, "ButtonPrevious"));
+                        Host.Find<CheckedListBox>(wizard).SetItemChecked(1, true);
+                        Host.Find<CheckedListBox>(wizard).SetItemChecked(0, ticked == 0);
+                        Host.Click(Host.Find<Button>(wizard, "ButtonNext"));
+                        seen.Add(string.Join(", ", Host.All<ConfigWorkobject>(wizard).Select(c => c.Robot + " " + Host.Find<TextBox>(c, "txtWorkObject").Text)));
+                    }
                     Host.Click(Host.Find<Button>(wizard, "ButtonCancel"));
                 });
                 string exists = "False A work object with this name already exists.";
-                Assert.Equal(new[] { exists, exists, "False No work object selected.", "True " }, seen);
+                Assert.Equal(new[] { exists, exists, "False No work object selected.", "True ", "ROB_2 ", "ROB_1 wobjNew, ROB_2 " }, seen);
                 Assert.Null(station.Irc5Controllers[0].Tasks[1].FindDataDeclarationFromModuleScope("wobjNew", ""));
             });
         }
@@ -217,6 +228,15 @@ namespace MultiMove.Tests
                 Assert.Equal(new[] { "100", "105", "110", "115" }, path.Instructions.Select(i => i.InstructionArguments["ID"].Value));
                 Assert.True(panel.IsDisposed);
                 Assert.Equal("Help: MultiMoveTools", Help());
+
+                RsTask task = station.Irc5Controllers[0].Tasks[2];
+                task.PathProcedures[0].Instructions.Add(new RsActionInstruction(task, "SyncMoveOn", "Default"), null);
+                Selection.SelectedObjects.Clear();
+                Selection.SelectedObjects.Add(task.PathProcedures[0]);
+                panel = Tool<RecalculateID>(window, "Recalculate");
+                Host.Find<CheckBox>(panel, "chkBetweenSync").Checked = true;
+                Host.Click(Host.Find<Button>(panel, "btnApply"));
+                Assert.Equal("True 10 True 20 True 30 True 40", string.Join(" ", task.PathProcedures[0].Instructions.OfType<RsMoveInstruction>().Select(i => i.InstructionArguments["ID"].Enabled + " " + i.InstructionArguments["ID"].Value)));
             });
         }
 

@@ -49,8 +49,12 @@ namespace MultiMove.Tests
                 Assert.Equal("Help: MultiMoveMotionBehavior", Host.Log().Last());
                 Host.Click(Host.Command("MultiMove"));
                 Assert.True(window.IsDisposed);
+                int logged = Host.Log().Count;
+                Host.Click(Host.Command("HelpHelp"));
                 Host.Click(Host.Command("MultiMove"));
                 window = Host.Find<MultiMoveControl>(UIEnvironment.MainWindow);
+                Host.Click(Host.Command("HelpHelp"));
+                Assert.Equal(new[] { "Help: MultiMoveSetup" }, Host.Log().Skip(logged));
                 Host.Click(window.Parent.Controls.OfType<Label>().First().Controls.OfType<Button>().First());
                 Assert.False(window.Parent.Visible);
                 Host.Click(Host.Command("MultiMove"));
@@ -147,6 +151,30 @@ namespace MultiMove.Tests
                 Assert.True(play.Enabled);
                 Host.Edit(robots, robots.Rows[0].Cells[1], "Tool", true);
                 Assert.False(play.Enabled);
+            });
+        }
+
+        [Fact]
+        public void PathsGridDropsTheRowOfARobotWithNoValidPath()
+        {
+            Host.Ui(() =>
+            {
+                foreach (int invalid in new[] { 1, 2 })
+                {
+                    Station station = Example.Program.BuildStation();
+                    RsTask task = station.Irc5Controllers[0].Tasks[invalid];
+                    while (task.Targets.Count > 0)
+                    {
+                        task.Targets.Remove(task.Targets[0]);
+                    }
+                    MultiMoveControl window = Host.Open(station);
+                    UltraGrid paths = Host.Find<UltraGrid>(window, "grdPaths");
+                    int valid = 3 - invalid;
+                    Assert.Equal("True ROB_" + valid + ", True 1 Path_" + valid + "0", Rows(paths, 2));
+                    Assert.Equal(new[] { "Path_" + valid + "0" }, paths.DisplayLayout.Bands[1].Columns[2].ValueList.ValueListItems.Select(i => i.DisplayText));
+                    Host.Edit(paths, paths.Rows[0].ChildBands[0].Rows[0].Cells[0], false);
+                    Assert.False(Engine(window)[valid].PathCollection[0].Enabled);
+                }
             });
         }
 

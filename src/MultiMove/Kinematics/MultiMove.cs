@@ -67,6 +67,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                         if (paths.Count > 0)
                         {
                             UltraGridRow newRow = grdPaths.DisplayLayout.Bands[0].AddNew();
+                            lastNewRow = null;
                             newRow.Cells[0].Value = true;
                             newRow.Cells[1].Value = m_qualelia.KinematicsCollection[i].NameAKS;
                             foreach (RsPathProcedure item in paths)
@@ -110,13 +111,13 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                             try
                             {
                                 lastNewRow.Band.Columns[2].ValueList = pathlist[bIndex];
+                                bIndex++;
                             }
                             catch
                             {
                                 newRow.Delete(false);
                             }
 
-                            bIndex++;
                             cIndex = 0;
                             CheckEnablePlayButton();
                         }

@@ -12,9 +12,18 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 	{
 		public MultiMoveToolWindow()
 		{
+			HelpContext.ContextHelpID = HelpContext.ContextHelp.MultiMoveSetup;
 			CommandBarButton btn = CommandBarButton.FromID("HelpHelp");
 			btn.UpdateCommandUI +=new UpdateCommandUIEventHandler(btnHelp_UpdateCommandUI);
 			btn.ExecuteCommand +=new ExecuteCommandEventHandler(btnHelp_ExecuteCommand);
+		}
+
+		public override void Close()
+		{
+			CommandBarButton btn = CommandBarButton.FromID("HelpHelp");
+			btn.UpdateCommandUI -=new UpdateCommandUIEventHandler(btnHelp_UpdateCommandUI);
+			btn.ExecuteCommand -=new ExecuteCommandEventHandler(btnHelp_ExecuteCommand);
+			base.Close();
 		}
 
 		private void btnHelp_ExecuteCommand(object sender, ExecuteCommandEventArgs e)

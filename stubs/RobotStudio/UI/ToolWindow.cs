@@ -80,7 +80,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Environment
         {
         }
 
-        public void Close()
+        public virtual void Close()
         {
             Frame.Parent?.Controls.Remove(Frame);
             Frame.Dispose();

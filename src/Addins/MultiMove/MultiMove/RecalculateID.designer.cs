@@ -172,6 +172,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                 {
                     if (chkBetweenSync.Checked && allowidwrite && kirinst is RsMoveInstruction)
                     {
+                        kirinst.InstructionArguments["ID"].Enabled = true;
                         kirinst.InstructionArguments["ID"].Value = idvalue.ToString();
                     }
                     else if (!chkBetweenSync.Checked && (kirinst is RsMoveInstruction) && (!chkAddID.Checked))
