@@ -61,7 +61,7 @@ namespace QualeLia.MultiMove.API
                 {
                     continue;
                 }
-                // A mechanism change matters only to a calculated simulation: after a failed or cancelled one, the rollback is none.
+                // A mechanism change matters only to a calculated simulation, not to the rollback of a failed or cancelled calculation.
                 if (e.ChangedObject == kin.ParentMechanismAKS && Simulation.IsValid)
                 {
                     Simulation.Invalidate(false);
