@@ -295,6 +295,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 						m_qualelia.Calculation.Cancel();
 						btnPlay.Text = m_Resource.GetString("BROWSER_BASIC_STEP3_PLAY");
 						m_Perform.Stop();
+						ListenToPathEvents(true);
 						return;
 					}
 					else
@@ -345,6 +346,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 					}
 					catch
 					{
+						Logger.AddMessage(new LogMessage(m_Resource.GetString("ERROR_JUMPTO_TARGET"), LogMessageSeverity.Error));
 						Project.UndoContext.CancelUndoStep(CancelUndoStepType.KeepOperations);
 					}
 					finally
@@ -639,7 +641,9 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 								}
 							}
 							catch
-							{}
+							{
+								Logger.AddMessage(new LogMessage(m_Resource.GetString("ERROR_JUMPTO_TARGET"), LogMessageSeverity.Error));
+							}
 							
 							m_qualelia.Calculation.CloseLoop(true);
 							UpdatePositionList(true);										
@@ -649,14 +653,16 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 							m_qualelia.Calculation.CloseLoop(true);
 							UpdatePositionList(true);
 						}
+						spw.Dispose();
 						break;
 					case CompareStatus.Equal:						
 						break;
 				}
 					
 			}
-			catch
+			catch(Exception exc)
 			{
+				Logger.AddMessage(new LogMessage(exc.Message, LogMessageSeverity.Error));
 				Project.UndoContext.CancelUndoStep(CancelUndoStepType.KeepOperations);
 			}
 			finally

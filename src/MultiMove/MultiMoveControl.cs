@@ -240,6 +240,9 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 			if (disposing && components != null)
 			{
 				components.Dispose();
+				m_Play.Dispose();
+				m_Perform.Dispose();
+				m_Status.Dispose();
 
                 if (m_qualelia != null)
                 {

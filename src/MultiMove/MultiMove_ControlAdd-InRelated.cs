@@ -120,6 +120,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 
                         found = false;
                         count = 1;
+                        path = null;
 
                         //if this is a multimove station (with 2 tasks) separate robot and external axis
                         if (CurrentSystem.Tasks.Count > 1)
@@ -278,7 +279,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                                         }
                                     }
 
-                                    TargetTools.SetRobTargetExtValues(itheRoutine, count - 1, kinematics, moveData);
+                                    TargetTools.SetRobTargetExtValues(itheRoutine, CurrentSystem.Tasks.Count > 1 ? count : count - 1, kinematics, moveData);
                                 }
                                 else
                                 {
@@ -302,7 +303,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                             System.Windows.Forms.Application.DoEvents();
                         }
 
-                        if (path.Instructions.Count > 0)
+                        if (path != null && path.Instructions.Count > 0)
                         {
                             // the instructions to call routines... 
                             if (CurrentSystem.Tasks.Count > 1)
@@ -783,8 +784,9 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                     break;
                 }
             }
-            catch
+            catch (Exception exc)
             {
+                Logger.AddMessage(new LogMessage(exc.Message, LogMessageSeverity.Error));
                 Project.UndoContext.CancelUndoStep(CancelUndoStepType.Rollback);
             }
             finally

@@ -143,6 +143,8 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                 #endregion
 
                 #region Set Events
+                m_qualelia.Calculation.Event_Warn -= new CKT_Calculation.EventHandler_Warn(Calculation_Event_Warn);
+                m_qualelia.Simulation.Event_Status -= new CKT_Simulation.EventHandler_Status(Simulation_Event_Status);
                 m_qualelia.Calculation.Event_Warn += new CKT_Calculation.EventHandler_Warn(Calculation_Event_Warn);
                 m_qualelia.Simulation.Event_Status += new CKT_Simulation.EventHandler_Status(Simulation_Event_Status);
 
@@ -159,9 +161,12 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 
             cmbSelectedSystem.SelectedItem = cmbSelectedSystem.Items[0];
 			ListenToPathEvents(true);
-                }
-                catch { }
 			ApplicationInitilized = true;
+                }
+                catch (System.Exception err)
+                {
+                    Logger.AddMessage(new LogMessage(err.Message, LogMessageSeverity.Error));
+                }
             }
             catch (System.Exception err)
             {
@@ -214,7 +219,10 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 
                 }
             }
-            catch { }
+            catch (System.Exception err)
+            {
+                Logger.AddMessage(new LogMessage(err.Message, LogMessageSeverity.Error));
+            }
         }
 
         private void _activestation_Closed(object sender, EventArgs e)
@@ -525,6 +533,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                             Logger.AddMessage(new LogMessage(m_Resource.GetString("INFO_SINGLE_ROBOT_SYSTEM"), LogMessageSeverity.Warning));
                             this.MultiMove_Explorerbar.Enabled = true;
                             CleanSetup();
+                            ListenToPathEvents(true);
                             return;
                         }
 

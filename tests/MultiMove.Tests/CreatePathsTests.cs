@@ -29,9 +29,10 @@ namespace MultiMove.Tests
                 string.Join(" ", new[] { i.Name }.Concat(shown.Select(n => i.InstructionArguments[n]).Where(a => a != null && a.Enabled).Select(a => a.Value)))));
         }
 
-        private static MultiMoveControl PlayThenCreate(Station station)
+        private static MultiMoveControl PlayThenCreate(Station station, Action<MultiMoveControl> setUp = null)
         {
             MultiMoveControl window = Open(station);
+            setUp?.Invoke(window);
             Button play = Host.Find<Button>(window, "btnPlay");
             Host.Click(play);
             for (int i = 0; i < 2000 && play.Text != "Play"; i++)
@@ -78,6 +79,30 @@ namespace MultiMove.Tests
 
                 Host.Click(Host.Find<Button>(window, "btnCreatePaths"));
                 Assert.StartsWith("SyncMoveOn Ident_3 Task_1|MoveL pTarget_5 10 z50|", Render(stn, "Path_2"));
+            });
+        }
+
+        [Fact]
+        public void CreatePathsWritesAnExternalAxisIntoTheTargetsOfTheRobotSharingItsTask()
+        {
+            Host.Ui(() =>
+            {
+                Station station = Example.Program.BuildStation();
+                RsTask rob1 = station.Irc5Controllers[0].Tasks[1];
+                Mechanism track = new Mechanism("TRACK", MechanismType.ExternalAxis) { Task = rob1 };
+                track.SetJointValues(new double[] { 0.5, 0, 0, 0, 0, 0 }, false);
+                station.GraphicComponents.Add(track);
+                station.Irc5Controllers[0].MechanicalUnits.Add(new RsMechanicalUnit("TRACK", MechanicalUnitType.TrackMotion, track));
+
+                PlayThenCreate(station, window =>
+                {
+                    Infragistics.Win.UltraWinGrid.UltraGrid robots = Host.Find<Infragistics.Win.UltraWinGrid.UltraGrid>(window, "grdRobots");
+                    Host.Edit(robots, robots.Rows[3].Cells[1], "Workpiece", true);
+                });
+
+                string synchronized = "SyncMoveOn Ident_1 Task_1|MoveL pTarget_1 10 z50|MoveL pTarget_2 20 z50|MoveL pTarget_3 30 z50|MoveL pTarget_4 40 fine|SyncMoveOff Ident_2";
+                Assert.All(station.Irc5Controllers[0].Tasks, task => Assert.Equal(synchronized, Render(task, "Path_1")));
+                Assert.All(new[] { "pTarget_1", "pTarget_4" }, name => Assert.Equal(0.5, ((RsRobTarget)rob1.FindDataDeclarationFromModuleScope(name, "")).ExternalAxes.GetAxisValues()[0]));
             });
         }
 

@@ -71,10 +71,13 @@ namespace MultiMove.Tests
             Host.Ui(() =>
             {
                 Station station = Example.Program.BuildStation();
+                RsTask rob1 = station.Irc5Controllers[0].Tasks[1];
+                // ROB_1's active process teaches joint targets.
+                Array.Reverse(Host.Field<RsProcessDefinition[]>(rob1, "m_processDefinitions"));
                 MultiMoveControl window = OpenMultiTeach(station);
                 Host.Click(Host.Find<Button>(window, "btnMultiTeach"));
                 Host.Click(Host.Find<Button>(window, "btnMultiTeach"));
-                RsTask rob1 = station.Irc5Controllers[0].Tasks[1];
+                Assert.IsType<RsJointTarget>(rob1.FindDataDeclarationFromModuleScope("pTarget_1", ""));
 
                 Assert.Equal(1, AnswerYesOnce(() => rob1.PathProcedures.Remove(rob1.FindPathProcedureFromModuleScope("Path_1", ""))));
 

@@ -170,6 +170,17 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove {
                         }
                         continue;
                     }
+
+                    if ( o is RsJointTarget ) {
+                        try {
+                            RsJointTarget jt = o as RsJointTarget;
+                            RsTask t = jt.Parent as RsTask;
+                            t.DataDeclarations.Remove(jt);
+                        } catch {
+                            // Fail silently, we don't want the user to recieve a 100 error mesages here :-)
+                        }
+                        continue;
+                    }
         
                     if ( o is RsTarget ) {
                         try {
@@ -460,6 +471,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove {
 				}
 			}
 			catch {
+				Logger.AddMessage( new LogMessage(m_Resource.GetString("ERROR_JUMPTO_TARGET"), LogMessageSeverity.Error));
 				Project.UndoContext.CancelUndoStep(CancelUndoStepType.Rollback);
 			}
 			finally {

@@ -618,6 +618,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 
                 if (kinematic == null)
                 {
+                    GridsUnderUpdate = false;
                     return;
                 }
 
