@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Linq;
+using DRAVEVIO.Robotics.Math;
 using DRAVEVIO.Robotics.RobotStudio;
 using DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove;
 using DRAVEVIO.Robotics.RobotStudio.Stations;
@@ -98,6 +99,20 @@ namespace MultiMove.Tests
             });
         }
 
+        [Fact]
+        public void PathMovedByOnlyWhenEachMovesWorkObjectIsCarried()
+        {
+            Host.Ui(() =>
+            {
+                RsTask task = Example.Program.BuildStation().Irc5Controllers[0].Tasks[1];
+                RsPathProcedure path = task.PathProcedures[0];
+                Assert.True(MultiMoveTools.PathMovedBy(path));
+                // A work object the task does not declare is not known to be carried.
+                path.Instructions.Add(new RsMoveInstruction(task, "Move", "Default", MotionType.Linear, "wobjTable", "p10", "tGun"));
+                Assert.False(MultiMoveTools.PathMovedBy(path));
+            });
+        }
+
         #endregion
 
         #region DataTools
@@ -156,6 +171,47 @@ namespace MultiMove.Tests
                 using (CKT_QualeLia engine = Engine(controller))
                 {
                     Assert.Equal(3, SearchTools.FindFreeSyncIdentIndex(engine.KinematicsCollection, "sync"));
+                }
+            });
+        }
+
+        #endregion
+
+        #region TargetTools
+
+        // ROB_1's task also drives a track of two mechanical units; the track follows Path_10, ended by a circular move.
+        [Fact]
+        public void TargetToolsTakeTheWeightedUnitsAxesAndTheCirclePointOfACircularMove()
+        {
+            Host.Ui(() =>
+            {
+                RsIrc5Controller controller = Example.Program.BuildStation().Irc5Controllers[0];
+                RsTask task = controller.Tasks[1];
+                RsPathProcedure path = task.PathProcedures[0];
+                path.Instructions.Add(new RsMoveInstruction(task, "Move", "Default", "wobjPart", "p20", "p30", "tGun"));
+                Mechanism track = new Mechanism("TRACK", MechanismType.ExternalAxis) { Task = task };
+                controller.MechanicalUnits.Add(new RsMechanicalUnit("TRACK_1", MechanicalUnitType.TrackMotion, track));
+                controller.MechanicalUnits.Add(new RsMechanicalUnit("TRACK_2", MechanicalUnitType.TrackMotion, track));
+
+                using (CKT_QualeLia engine = new CKT_QualeLia())
+                {
+                    CKT_Kinematics kin = engine.KinematicsCollection[engine.KinematicsCollection.Add(track, Role.kinRoleTool)];
+                    UserParser parser = new UserParser(path) { UserParserData = CKT_IPOSetup.SKT_IMotionData.Defaults };
+                    kin.PathCollection.Add(parser, parser.UserParserData);
+                    engine.Calculation.Perform();
+                    engine.Simulation.GenerateCreatePathsData(out CKT_CreatePathData[] data);
+                    CKT_CreatePathData.CKT_MoveInstruction circle = data[0].MoveInstructionList.Last();
+
+                    TargetTools.SetRobTargetExtValues(path, path.Instructions.Count - 1, kin, circle);
+                    Assert.Equal(circle.JointValues_ToPoint[0], ((RsRobTarget)task.FindDataDeclarationFromModuleScope("p30", "")).ExternalAxes.GetAxisValues());
+                    Assert.Equal(circle.JointValues_CirPoint[0], ((RsRobTarget)task.FindDataDeclarationFromModuleScope("p20", "")).ExternalAxes.GetAxisValues());
+                    Assert.Equal(circle.JointValues_ToPoint[0], TargetTools.CreateJointTarget(kin, circle, "jTrack").ExternalAxes.GetAxisValues());
+
+                    kin.KinRole = Role.kinRoleWorkpice;
+                    RsRobTarget made = TargetTools.CreateRsTarget(kin, circle, "pCircle", true, out RsWorkObject wobj, out RsToolData tool);
+                    Vector3 placed = task.FindTargetsByRobTarget(made)[0].Transform.GlobalMatrix.t;
+                    Vector3 expected = ((wobj.ObjectFrame.Matrix * wobj.UserFrame.Matrix).Inverse() * circle.Frame_CirPoint).t;
+                    Assert.All(new[] { placed.x - expected.x, placed.y - expected.y, placed.z - expected.z }, d => Assert.Equal(0, d, 1e-9));
                 }
             });
         }

@@ -175,6 +175,29 @@ namespace MultiMove.Tests
             });
         }
 
+        // A tool panel or a work object row that nobody listens to still takes clicks and typing.
+        [Fact]
+        public void ToolPanelAndWorkObjectRowWorkWithNoHandlerAttached()
+        {
+            Host.Ui(() =>
+            {
+                using (ToolBase panel = new ToolBase())
+                {
+                    Host.Click(Host.Find<Button>(panel, "btnApply"));
+                    Host.Click(Host.Find<Button>(panel, "btnClose"));
+                }
+                using (ConfigWorkobject row = new ConfigWorkobject())
+                {
+                    row.CheckStatus = CheckState.Checked;
+                    Host.Raise(Host.Find<ComboBox>(row, "cmbWorkObject"), "OnDropDown", EventArgs.Empty);
+                    row.SelectedWorkobject = "wobjPart";
+                    row.CheckStatus = CheckState.Unchecked;
+                    Host.Find<TextBox>(row, "txtWorkObject").Text = "wobjNew";
+                    Assert.Equal("wobjNew", row.SelectedWorkobject);
+                }
+            });
+        }
+
         [Fact]
         public void CompareShowsOkOrErrorPerCheck()
         {

@@ -32,11 +32,14 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 			
 			if(munits.Length > 1)
 			{
-				for(i=0;i<activejoints.Length;i++)
+				for(i=0;i<munits.Length;i++)
 				{
-					if(kinematic.GetWeightsAKS()[activejoints[i]-1] != 0)
+					foreach(int joint in munits[i].GetActiveJoints())
 					{
-						j=i;
+						if(kinematic.GetWeightsAKS()[joint-1] != 0)
+						{
+							j=i;
+						}
 					}
 				}
 			}
@@ -81,11 +84,14 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 			int[] activejoints = munits[0].GetActiveJoints();
 			int i,j = 0;
 			int[] activeaxis;
-			for(i=0;i<activejoints.Length;i++)
+			for(i=0;i<munits.Length;i++)
 			{
-				if(kinematic.GetWeightsAKS()[activejoints[i]-1] != 0)
+				foreach(int joint in munits[i].GetActiveJoints())
 				{
-					j=i;
+					if(kinematic.GetWeightsAKS()[joint-1] != 0)
+					{
+						j=i;
+					}
 				}
 			}
 			if(munits.Length == 1)
@@ -103,7 +109,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 				double[] joints = extax.GetAxisValues();
 				for(i=0;i<activejoints.Length;i++)
 				{
-					joints[activeaxis[i]-7] = (double)data.JointValues_ToPoint[0][i];
+					joints[activeaxis[i]-7] = (double)data.JointValues_ToPoint[0][activejoints[i]-1];
 				}
 				DRAVEVIO.Robotics.RobotStudio.Stations.ExternalAxisValues.SetAxisValues(ref extax, joints);
 				t[0].RobTarget.SetExternalAxes(extax, true);
@@ -121,12 +127,12 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 				double[] cjoints = extax.GetAxisValues();
 				for(i=0;i<activejoints.Length;i++)
 				{
-					ajoints[activeaxis[i]-7] = (double)data.JointValues_ToPoint[0][0];
-					cjoints[activeaxis[i]-7] = (double)data.JointValues_ToPoint[0][1];
+					ajoints[activeaxis[i]-7] = (double)data.JointValues_ToPoint[0][activejoints[i]-1];
+					cjoints[activeaxis[i]-7] = (double)data.JointValues_CirPoint[0][activejoints[i]-1];
 				}
-				DRAVEVIO.Robotics.RobotStudio.Stations.ExternalAxisValues.SetAxisValues(ref extax, ajoints);
-				tc[0].RobTarget.SetExternalAxes(extax, true);
 				DRAVEVIO.Robotics.RobotStudio.Stations.ExternalAxisValues.SetAxisValues(ref extax, cjoints);
+				tc[0].RobTarget.SetExternalAxes(extax, true);
+				DRAVEVIO.Robotics.RobotStudio.Stations.ExternalAxisValues.SetAxisValues(ref extax, ajoints);
 				t[0].RobTarget.SetExternalAxes(extax, true);
 			}
 		}
@@ -171,7 +177,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 			{
 				invWobj = toolwobj.ObjectFrame.Matrix * toolwobj.UserFrame.Matrix;
 				invWobj.InvertRigid();
-				srstarg.Transform.GlobalMatrix = invWobj * data.Frame_ToPoint;
+				srstarg.Transform.GlobalMatrix = invWobj * (cirpoint ? data.Frame_CirPoint : data.Frame_ToPoint);
 			
 				task.Targets.Add(srstarg);
 			}

@@ -199,12 +199,12 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 		
 		private void btnApply_Click(object sender, System.EventArgs e)
 		{
-			Apply(this,e);
+			Apply?.Invoke(this,e);
 		}
 
 		private void btnClose_Click(object sender, System.EventArgs e)
 		{
-			Close(this,e);
+			Close?.Invoke(this,e);
 		}
 		#endregion
 	}

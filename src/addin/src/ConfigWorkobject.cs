@@ -146,7 +146,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 
 			_state = tocheck.CheckState;
 			SelectedWorkobject = "";
-			DataChanged.Invoke(this, e);
+			DataChanged?.Invoke(this, e);
 			
 			if (tocheck.Checked)
 			{
@@ -162,19 +162,19 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 
 		private void cmbWorkObject_DropDown(object sender, EventArgs e)
 		{
-			DropDown.Invoke(this,e);
+			DropDown?.Invoke(this,e);
 		}
 
 		private void txtWorkObject_TextChanged(object sender, EventArgs e)
 		{
 			SelectedWorkobject = (sender as TextBox).Text;
-			DataChanged.Invoke(this, e);
+			DataChanged?.Invoke(this, e);
 		}
 
 		private void cmbWorkObject_TextChanged(object sender, EventArgs e)
 		{
 			SelectedWorkobject = (sender as ComboBox).Text;
-			DataChanged.Invoke(this,e);
+			DataChanged?.Invoke(this,e);
 		}
 	}
 }

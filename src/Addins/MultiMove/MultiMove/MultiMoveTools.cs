@@ -52,7 +52,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                 {
                     RsMoveInstruction MoveTestInst = kirinst as RsMoveInstruction;
                     RsWorkObject ReferencedWobj = (kirinst.Parent.Parent as RsTask).FindDataDeclarationFromModuleScope(MoveTestInst.GetWObjArgument().Value, string.Empty) as RsWorkObject;
-                    if (ReferencedWobj.UserFrameMechanicalUnit.Length == 0)
+                    if (ReferencedWobj == null || ReferencedWobj.UserFrameMechanicalUnit.Length == 0)
                         return false;
                 }
             }
