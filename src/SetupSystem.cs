@@ -229,6 +229,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                     WorkobjectAttachDialog dlg = new WorkobjectAttachDialog(units);
                     dlg.ShowDialog();
                     mechunit = dlg.SelectedMechUnit;
+                    dlg.Dispose();
                     Flange? f = ApiServices.Controller.GetFirstFlangeForMechUnit(mechunit);
                     if (f != null)
                     {
@@ -275,9 +276,10 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                     }
                 }
             }
-            catch
+            catch (Exception exc)
             {
                 Project.UndoContext.CancelUndoStep(CancelUndoStepType.Rollback);
+                Logger.AddMessage(new LogMessage(exc.Message, LogMessageSeverity.Error));
             }
             finally
             {

@@ -309,8 +309,9 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                     StepChange(_currentStep);
 
             }
-            catch
+            catch (Exception exc)
             {
+                Logger.AddMessage(new LogMessage(exc.Message, LogMessageSeverity.Error));
             }
         }
 
@@ -359,8 +360,9 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                 if (StepChange != null)
                     StepChange(_currentStep);
             }
-            catch
+            catch (Exception exc)
             {
+                Logger.AddMessage(new LogMessage(exc.Message, LogMessageSeverity.Error));
             }
         }
 
@@ -378,11 +380,13 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
             m_PictureItems = new PictureItems();
 
             WizardSteps = items.Count;
+            if ((_currentStep + 1) > WizardSteps)
+                _currentStep = WizardSteps - 1;
 
             // clear old items first
             for (int index = StatusBar.Controls.Count - 1; index >= 0; index--)
             {
-                StatusBar.Controls.RemoveAt(index);
+                StatusBar.Controls[index].Dispose();
             }
             int counter = 0;
 

@@ -324,7 +324,8 @@ namespace DRAVEVIO.Robotics.RobotStudio.Stations
             new RsMoveInstructionDescription("MoveC", MotionType.Circular, Conc, CirPoint, ToPoint, Id, Speed, Zone, Tool, WObj),
             new RsMoveInstructionDescription("MoveExtJ", MotionType.Joint, Conc, ToJointPos, Id, Speed, Zone),
             new RsInstructionDescription("SyncMoveOn", SyncId, TaskList),
-            new RsInstructionDescription("SyncMoveOff", SyncId)
+            new RsInstructionDescription("SyncMoveOff", SyncId),
+            new RsInstructionDescription("WaitTime", new RsInstructionParameter("Time", false, "0", RsPointType.None))
         }.ToDictionary(d => d.Name);
 
         internal RsInstructionDescription(string name, params RsInstructionParameter[] parameters)

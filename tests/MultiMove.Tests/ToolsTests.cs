@@ -56,8 +56,8 @@ namespace MultiMove.Tests
             return Host.All<ConfigWorkobject>(wizard).ToArray();
         }
 
-        // STN_1 carries the work objects of ROB_1 (its existing wobjPart) and ROB_2 (a new wobjStn), on the unit chosen;
-        // going back to the work objects on the way keeps them.
+        // STN_1 carries the work objects of ROB_1 (its existing wobjPart) and ROB_2 (a new wobjStn), on the unit chosen
+        // (below 0: the unit dialog is closed without a choice); going back to the work objects on the way keeps them.
         private static void Configure(Form wizard, int unit)
         {
             Button next = Host.Find<Button>(wizard, "ButtonNext");
@@ -72,6 +72,11 @@ namespace MultiMove.Tests
             Host.Click(next);
             Host.Answer(() => Host.Modal(() => Host.Click(next), Shown<WorkobjectAttachDialog>, attach =>
             {
+                if (unit < 0)
+                {
+                    attach.Close();
+                    return;
+                }
                 ComboBox units = Host.Find<ComboBox>(attach);
                 Host.Raise(units, "OnDropDown", EventArgs.Empty);
                 units.SelectedIndex = unit;
@@ -136,6 +141,24 @@ namespace MultiMove.Tests
                 Assert.Equal(new[] { "Workpiece", "Tool", "Tool" }, Roles(window));
                 Assert.True(Host.Find<UltraExplorerBar>(window, "MultiMove_Explorerbar").Groups[0].Selected);
                 Assert.Equal("Help: MultiMoveTools", Help());
+            });
+        }
+
+        [Fact]
+        public void SetupWizardLogsAFinishThatFails()
+        {
+            Host.Ui(() =>
+            {
+                // The unit dialog closed without a choice: the finish is undone and its error logged.
+                Station station = Unconfigured();
+                RsIrc5Controller controller = station.Irc5Controllers[0];
+                controller.MechanicalUnits.Add(new RsMechanicalUnit("STN_1B", MechanicalUnitType.Positioner, controller.MechanicalUnits[0].Mechanism));
+                MultiMoveControl window = null;
+                Host.Answer(() => window = Host.Open(station), "No");
+                int logged = Host.Log().Count;
+                Host.Answer(() => Host.Modal(() => Tool<ToolBase>(window, "Config", "Setup"), Shown<SetupSystem>, wizard => Configure(wizard, -1)), "No");
+                Assert.Contains(Host.Log().Skip(logged), m => m.StartsWith("Object reference not set"));
+                Assert.Null(station.Irc5Controllers[0].Tasks[2].FindDataDeclarationFromModuleScope("wobjStn", ""));
             });
         }
 
@@ -229,7 +252,9 @@ namespace MultiMove.Tests
                 Assert.True(panel.IsDisposed);
                 Assert.Equal("Help: MultiMoveTools", Help());
 
+                // Another action instruction inside the sync section does not end it.
                 RsTask task = station.Irc5Controllers[0].Tasks[2];
+                task.PathProcedures[0].Instructions.Add(new RsActionInstruction(task, "WaitTime", "Default"), task.PathProcedures[0].Instructions[0]);
                 task.PathProcedures[0].Instructions.Add(new RsActionInstruction(task, "SyncMoveOn", "Default"), null);
                 Selection.SelectedObjects.Clear();
                 Selection.SelectedObjects.Add(task.PathProcedures[0]);

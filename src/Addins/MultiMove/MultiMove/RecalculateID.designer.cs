@@ -164,7 +164,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                     RsActionInstruction actionInstruction = kirinst as RsActionInstruction;
                     if ((actionInstruction.Name == "SyncMoveOn"))
                         allowidwrite = true;
-                    else
+                    else if ((actionInstruction.Name == "SyncMoveOff"))
                         allowidwrite = false;
 
                 }

@@ -46,12 +46,16 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
         public static int FindFreeDataDeclarationIndex(RsIrc5Controller system, string prefix)
         {
             int ix = 1;
+        restart:
             for (int j = 0; j < system.Tasks.Count; j++)
             {
                 for (int i = 0; i < system.Tasks[j].DataDeclarations.Count; i++)
                 {
                     if (system.Tasks[j].FindDataDeclarationFromModuleScope(prefix + ix.ToString(), string.Empty) != null)
+                    {
                         ix++;
+                        goto restart; // the new index must be checked in the earlier tasks too
+                    }
                 }
             }
             return ix;
@@ -88,6 +92,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
         {
             int ix = 1;
 
+        restart:
             foreach (CKT_Kinematics kinematic in kinCollection)
             {
                 if ((kinematic.Enabled) && (kinematic.ParentMechanismAKS.MechanismType == MechanismType.RobotArm))
@@ -96,7 +101,10 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                     for (int i = 0; i < task.DataDeclarations.Count; i++)
                     {
                         if (task.FindDataDeclarationFromModuleScope(syncidentprefix + ix.ToString(), string.Empty) != null)
+                        {
                             ix++;
+                            goto restart; // the new index must be checked in the earlier tasks too
+                        }
                     }
                 }
             }

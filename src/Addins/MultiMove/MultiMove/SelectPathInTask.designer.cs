@@ -80,9 +80,13 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
             this.EnableCheckStatus = (bool) tmpcheckbox.Checked;
             try
             {
-                CheckChanged(this, e);
+                if (CheckChanged != null)
+                    CheckChanged(this, e);
             }
-            catch{}
+            catch (Exception exc)
+            {
+                Logger.AddMessage(new LogMessage(exc.Message, LogMessageSeverity.Error));
+            }
         }
 
         #endregion
@@ -153,10 +157,13 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
             try
             {
                 SelectedPath = tmpcombobox.SelectedItem as RsPathProcedure;
-                SelectionChanged(this, e);
+                if (SelectionChanged != null)
+                    SelectionChanged(this, e);
             }
-            catch
-            { }
+            catch (Exception exc)
+            {
+                Logger.AddMessage(new LogMessage(exc.Message, LogMessageSeverity.Error));
+            }
         }
         #endregion
 
