@@ -210,9 +210,9 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                 }
                 else
                 {
-                    Station activstation = (Station)Project.ActiveProject;
+                    Station activeStation = (Station)Project.ActiveProject;
 
-                    activstation.Closed += new System.EventHandler(this._activestation_Closed);
+                    activeStation.Closed += new System.EventHandler(this._activestation_Closed);
                     AddAllSystemsToComboBox();
                     cmbSelectedSystem.SelectedItem = cmbSelectedSystem.Items[0];
                     SystemSelected(cmbSelectedSystem.Items[0].DisplayText);
