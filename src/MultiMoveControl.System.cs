@@ -452,9 +452,9 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                                 }
                             }
                             m_qualelia.WatchDog.EnabledPPHack = false;
-                            for (int rc1 = 0; rc1 < rc.MechanicalUnits.Count; rc1++)
+                            for (int unitIndex = 0; unitIndex < rc.MechanicalUnits.Count; unitIndex++)
                             {
-                                var mu = rc.MechanicalUnits[rc1];
+                                var mu = rc.MechanicalUnits[unitIndex];
                                 if (m_qualelia.KinematicsCollection.Contains(mu.Mechanism) == false)
                                 {
 
@@ -468,25 +468,25 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                                         mu.MechanicalUnitType == MechanicalUnitType.TrackMotion)
                                     {
 
-                                        cmbLockMechanism.Items.Add((rc.MechanicalUnits[rc1].Mechanism).Name);
+                                        cmbLockMechanism.Items.Add(rc.MechanicalUnits[unitIndex].Mechanism.Name);
 
                                         UltraGridRow newRow = grdRobots.DisplayLayout.Bands[0].AddNew();
 
 
-                                        if (MechanismTools.GetKinematicRole(rc, rc1) == CKT_Kinematics.eKT_KinRole.kinRoleTool)
+                                        if (MechanismTools.GetKinematicRole(rc, unitIndex) == CKT_Kinematics.eKT_KinRole.kinRoleTool)
                                         {
-                                            robot = m_qualelia.KinematicsCollection.Add(rc.MechanicalUnits[rc1].Mechanism, CKT_Kinematics.eKT_KinRole.kinRoleTool);
+                                            robot = m_qualelia.KinematicsCollection.Add(rc.MechanicalUnits[unitIndex].Mechanism, CKT_Kinematics.eKT_KinRole.kinRoleTool);
 
                                             newRow.Cells[1].Value = "Tool";
 
                                         }
                                         else
                                         {
-                                            robot = m_qualelia.KinematicsCollection.Add(rc.MechanicalUnits[rc1].Mechanism, CKT_Kinematics.eKT_KinRole.kinRoleWorkpice);
+                                            robot = m_qualelia.KinematicsCollection.Add(rc.MechanicalUnits[unitIndex].Mechanism, CKT_Kinematics.eKT_KinRole.kinRoleWorkpice);
                                             newRow.Cells[1].Value = "Workpiece";
                                         }
 
-                                        newRow.Cells[2].Value = rc.MechanicalUnits[rc1].Mechanism.Name;
+                                        newRow.Cells[2].Value = rc.MechanicalUnits[unitIndex].Mechanism.Name;
 
 
                                         // Motion Stuff
