@@ -526,7 +526,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                     btnPlay.Text = m_Resource.GetString("BROWSER_BASIC_STEP3_PLAY");
                     if (CancelButtonPressed == true)
                     {
-                        lblPathStatus.Appearance.Image = multiTeachImageList.Images[8];
+                        lblPathStatus.Appearance.Image = multiTeachImageList.Images[(int)imageIDs.idIconRed];
                         lblPathStatus.Text = m_Resource.GetString("INFO_STATUS_CANCELED");
                         CancelButtonPressed = false;
                     }
@@ -606,7 +606,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                 DisplayMessage = false;
             }
 
-            lblPathStatus.Appearance.Image = multiTeachImageList.Images[8];
+            lblPathStatus.Appearance.Image = multiTeachImageList.Images[(int)imageIDs.idIconRed];
             lblPathStatus.Text = m_Resource.GetString("INFO_STATUS_ERROR");
 
 			m_Status.Stop();
@@ -631,7 +631,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                 {
                     if (!b_status_ok)
                     {
-                        lblPathStatus.Appearance.Image = multiTeachImageList.Images[8];
+                        lblPathStatus.Appearance.Image = multiTeachImageList.Images[(int)imageIDs.idIconRed];
                         lblPathStatus.Text = m_Resource.GetString("INFO_STATUS_SIMULATION_CHANGE");
                         EnableGroups(2, false);
                         EnablePlayControls(false);
@@ -650,7 +650,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                 {
                     if (!b_status_ok)
                     {
-                        lblPathStatus.Appearance.Image = multiTeachImageList.Images[8];
+                        lblPathStatus.Appearance.Image = multiTeachImageList.Images[(int)imageIDs.idIconRed];
                         lblPathStatus.Text = m_Resource.GetString("INFO_STATUS_PATH_CHANGE");
                         EnableGroups(2, false);
                         EnablePlayControls(false);
@@ -676,7 +676,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                 {
                     if( reason == CKT_WatchDog.eKT_EventReason.KinematicsChanged )
                     {
-                        lblPathStatus.Appearance.Image = multiTeachImageList.Images[8];
+                        lblPathStatus.Appearance.Image = multiTeachImageList.Images[(int)imageIDs.idIconRed];
                         lblPathStatus.Text = m_Resource.GetString("INFO_STATUS_KINEMATIC_CHANGE");
                         EnableGroups(2, false);
                     }
@@ -684,7 +684,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                     {
                         if (!parent_qualelia.Calculation.InProgress)
                         {
-                            lblPathStatus.Appearance.Image = multiTeachImageList.Images[8];
+                            lblPathStatus.Appearance.Image = multiTeachImageList.Images[(int)imageIDs.idIconRed];
                             lblPathStatus.Text = m_Resource.GetString("INFO_STATUS_PATH_CHANGE");
                             EnableGroups(2, false);
 

@@ -464,7 +464,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove {
 					if (!StartPosition.JumpToLocked(m_qualelia.KinematicsCollection,cmbLockMechanism.SelectedItem.ToString()))
 						// Update the status text
 					{
-						lblPathStatus.Appearance.Image = multiTeachImageList.Images[8];
+						lblPathStatus.Appearance.Image = multiTeachImageList.Images[(int)imageIDs.idIconRed];
 						lblPathStatus.Text = m_Resource.GetString("ERROR_JUMPTO_TARGET");
 						Logger.AddMessage( new LogMessage(m_Resource.GetString("ERROR_JUMPTO_TARGET"), LogMessageSeverity.Error));
 					}
