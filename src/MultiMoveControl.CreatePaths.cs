@@ -75,7 +75,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                     string routineName;
                     RsPathProcedure path = null;
                     bool found = false;
-                    RsPathProcedure itheRoutine = null;
+                    RsPathProcedure taskRoutine = null;
                     int count = 1;
                     string name = "";
                     string nameTo = "";
@@ -127,8 +127,8 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                         {
                             //create tasks array data
                             string tasksdata = DataTools.BuildTasksData(m_qualelia.KinematicsCollection);
-                            RsGenericDataDeclaration arragement = DataTools.SearchTaskList(task, tasksdata);
-                            if (arragement == null)
+                            RsGenericDataDeclaration taskList = DataTools.SearchTaskList(task, tasksdata);
+                            if (taskList == null)
                             {
                                 //generic data declaration -> tasklist name finding
                                 string localIdent = txtCreateTaskArray.Text;
@@ -140,7 +140,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                             }
                             else
                             {
-                                nameList = arragement.Name;
+                                nameList = taskList.Name;
                             }
                         }
 
@@ -174,7 +174,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                                     Vector3 toWorkobjPositionV3 = new Vector3(moveData.Frame_ToPoint.t);
 
                                     // calculate middle point of circle
-                                    bool found1 = MathFunctions.ThreePointCircle(fromWorkobjPosition,
+                                    bool circleFound = MathFunctions.ThreePointCircle(fromWorkobjPosition,
                                                                                  throughWorkobjPositionV3,
                                                                                  toWorkobjPositionV3, out radius,
                                                                                  out circlePoint, out planeNormal);
@@ -197,7 +197,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                                     targetPoint = TargetTools.CreateRsTarget(kinematics, moveData, targetName, false,
                                                                              out workObject, out toolData);
 
-                                    if (found1)
+                                    if (circleFound)
                                     {
                                         moveInstruction = new RsMoveInstruction(task, "Move", "Default", // template name
                                                                                 workObject.Name,
@@ -270,16 +270,16 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                                     {
                                         found = true;
 
-                                        foreach (RsPathProcedure iroutine in routines)
+                                        foreach (RsPathProcedure routine in routines)
                                         {
-                                            if (iroutine.Parent as RsTask == kinematics.ParentMechanismAKS.Task)
+                                            if (routine.Parent as RsTask == kinematics.ParentMechanismAKS.Task)
                                             {
-                                                itheRoutine = iroutine;
+                                                taskRoutine = routine;
                                             }
                                         }
                                     }
 
-                                    TargetTools.SetRobTargetExtValues(itheRoutine, CurrentSystem.Tasks.Count > 1 ? count : count - 1, kinematics, moveData);
+                                    TargetTools.SetRobTargetExtValues(taskRoutine, CurrentSystem.Tasks.Count > 1 ? count : count - 1, kinematics, moveData);
                                 }
                                 else
                                 {
