@@ -84,8 +84,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove {
 
                     RsJointTarget t = new RsJointTarget();
                     t.Name = targetName;
-                    RsDataDeclaration d = t;
-                    mech.ParentMechanismAKS.Task.DataDeclarations.Add(d);
+                    mech.ParentMechanismAKS.Task.DataDeclarations.Add(t);
                     multiTeachData.Add(t,t);
             
                     RsTask task = mech.ParentMechanismAKS.Task;
@@ -108,8 +107,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove {
 
                     RsRobTarget rTarget = new RsRobTarget();
                     rTarget.Name = targetName;
-                    RsDataDeclaration d = rTarget;
-                    mech.ParentMechanismAKS.Task.DataDeclarations.Add(d);
+                    mech.ParentMechanismAKS.Task.DataDeclarations.Add(rTarget);
 
                     RsTarget t = new RsTarget(mech.ParentMechanismAKS.Task.ActiveWorkObject, rTarget);
                     t.Transform.GlobalMatrix = mech.ParentMechanismAKS.Task.ActiveTool.Frame.GlobalMatrix;
