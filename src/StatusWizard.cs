@@ -396,7 +396,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
             totalWidth = 48 * items.Count;
 
             // Calculate the width of each space between PictureBoxes
-            int spaceWidth = (int)((StatusBar.Width - totalWidth) / (items.Count + 1));
+            int spaceWidth = (StatusBar.Width - totalWidth) / (items.Count + 1);
 
             // Layout the PictureBoxes
             foreach (TaskbarItem Item in items)
@@ -433,7 +433,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                 Text.Width = Text.PreferredWidth;
 
                 y = Image.Height + Image.Location.Y;
-                x = System.Math.Abs((int)(Image.Location.X + (Image.Width / 2) - Text.Width / 2));
+                x = System.Math.Abs(Image.Location.X + (Image.Width / 2) - Text.Width / 2);
                 Text.Location = new Point(x, y);
 
                 StatusBar.Controls.Add(Text);
