@@ -399,44 +399,44 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
             int spaceWidth = (StatusBar.Width - totalWidth) / (items.Count + 1);
 
             // Layout the PictureBoxes
-            foreach (TaskbarItem Item in items)
+            foreach (TaskbarItem item in items)
             {
 
                 // NEW IMAGE
-                PictureBox Image = new PictureBox();
+                PictureBox picture = new PictureBox();
 
                 // Total Width of the PictureBoxes
-                Image.Size = new Size(48, 48);
-                Image.Image = Item.Image;
-                Image.SizeMode = PictureBoxSizeMode.CenterImage;
+                picture.Size = new Size(48, 48);
+                picture.Image = item.Image;
+                picture.SizeMode = PictureBoxSizeMode.CenterImage;
 
                 // Calculate the Y coordinate
-                int y = StatusBar.Height / 2 - Image.Height / 2;
+                int y = StatusBar.Height / 2 - picture.Height / 2;
 
                 // Calculate the X coordinate
-                int x = (spaceWidth) * (counter + 1) + (Image.Width) * (counter);
+                int x = (spaceWidth) * (counter + 1) + (picture.Width) * (counter);
 
-                Image.Location = new Point(x, y);
+                picture.Location = new Point(x, y);
 
                 //Add  PictureBox to the Collection
-                m_PictureItems.Add(Image);
+                m_PictureItems.Add(picture);
 
                 //Add  PictureBox to the StatusBar Panel
-                StatusBar.Controls.Add(Image);
+                StatusBar.Controls.Add(picture);
 
                 // Create a ne label for the picture box
 
-                Label Text = new Label();
-                Text.Text = Item.ImageText;
-                Text.AutoSize = true;
-                Text.ForeColor = Color.Blue;
-                Text.Width = Text.PreferredWidth;
+                Label label = new Label();
+                label.Text = item.ImageText;
+                label.AutoSize = true;
+                label.ForeColor = Color.Blue;
+                label.Width = label.PreferredWidth;
 
-                y = Image.Height + Image.Location.Y;
-                x = System.Math.Abs(Image.Location.X + (Image.Width / 2) - Text.Width / 2);
-                Text.Location = new Point(x, y);
+                y = picture.Height + picture.Location.Y;
+                x = System.Math.Abs(picture.Location.X + (picture.Width / 2) - label.Width / 2);
+                label.Location = new Point(x, y);
 
-                StatusBar.Controls.Add(Text);
+                StatusBar.Controls.Add(label);
 
                 counter++;
             }
