@@ -49,7 +49,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove {
                 string moveInstruction;
                 string templateInstruction;
                 MotionType motionType;
-                RsPointType pdRobot = RsPointType.CartesianPoint;
+                RsPointType pointType = RsPointType.CartesianPoint;
                 try {
                     moveInstruction = mech.ParentMechanismAKS.Task.ActiveProcessDefinition.Name;
                     templateInstruction = mech.ParentMechanismAKS.Task.ActiveProcessDefinition.ActiveProcessTemplate.Name;
@@ -64,7 +64,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove {
                             if ((ip.PointType == RsPointType.CartesianPoint) ||
                                 (ip.PointType == RsPointType.TuppelPoint))
                             {
-                                pdRobot = ip.PointType;
+                                pointType = ip.PointType;
                             }
                         }
                     }
@@ -74,10 +74,10 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove {
                     moveInstruction = "Move";
                     templateInstruction = "Default";
                     motionType = MotionType.Joint;
-                    pdRobot = RsPointType.CartesianPoint;
+                    pointType = RsPointType.CartesianPoint;
                 }
 
-                if (pdRobot == RsPointType.TuppelPoint)
+                if (pointType == RsPointType.TuppelPoint)
                 {
                     // Add a joint target
                     string targetName = txtMultiTeachTargetName.Text + SearchTools.FindFreeDataDeclarationIndex(mech.ParentMechanismAKS.Task, txtMultiTeachTargetName.Text);
