@@ -194,9 +194,9 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove {
                 
                     if ( o is RsMoveInstruction ) {
                         try {
-                            RsMoveInstruction p = o as RsMoveInstruction;
-                            RsPathProcedure t = p.Parent as RsPathProcedure;
-                            t.Instructions.Remove(p);
+                            RsMoveInstruction instruction = o as RsMoveInstruction;
+                            RsPathProcedure path = instruction.Parent as RsPathProcedure;
+                            path.Instructions.Remove(instruction);
                         } catch {
                             // Fail silently, we don't want the user to recieve a 100 error mesages here :-)
                         }
@@ -205,9 +205,9 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove {
 
                     if ( o is RsActionInstruction ) {
                         try {
-                            RsActionInstruction p = o as RsActionInstruction;
-                            RsPathProcedure t = p.Parent as RsPathProcedure;
-                            t.Instructions.Remove(p);
+                            RsActionInstruction instruction = o as RsActionInstruction;
+                            RsPathProcedure path = instruction.Parent as RsPathProcedure;
+                            path.Instructions.Remove(instruction);
                         } catch {
                             // Fail silently, we don't want the user to recieve a 100 error mesages here :-)
                         }
