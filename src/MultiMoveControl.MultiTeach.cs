@@ -49,7 +49,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove {
                 string moveInstruction;
                 string templateInstruction;
                 MotionType motionType;
-                RsPointType pdRobot = RsPointType.CartesianPoint;
+                RsPointType pointType = RsPointType.CartesianPoint;
                 try {
                     moveInstruction = mech.ParentMechanismAKS.Task.ActiveProcessDefinition.Name;
                     templateInstruction = mech.ParentMechanismAKS.Task.ActiveProcessDefinition.ActiveProcessTemplate.Name;
@@ -64,7 +64,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove {
                             if ((ip.PointType == RsPointType.CartesianPoint) ||
                                 (ip.PointType == RsPointType.TuppelPoint))
                             {
-                                pdRobot = ip.PointType;
+                                pointType = ip.PointType;
                             }
                         }
                     }
@@ -74,18 +74,17 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove {
                     moveInstruction = "Move";
                     templateInstruction = "Default";
                     motionType = MotionType.Joint;
-                    pdRobot = RsPointType.CartesianPoint;
+                    pointType = RsPointType.CartesianPoint;
                 }
 
-                if (pdRobot == RsPointType.TuppelPoint)
+                if (pointType == RsPointType.TuppelPoint)
                 {
                     // Add a joint target
                     string targetName = txtMultiTeachTargetName.Text + SearchTools.FindFreeDataDeclarationIndex(mech.ParentMechanismAKS.Task, txtMultiTeachTargetName.Text);
 
                     RsJointTarget t = new RsJointTarget();
                     t.Name = targetName;
-                    RsDataDeclaration d = t;
-                    mech.ParentMechanismAKS.Task.DataDeclarations.Add(d);
+                    mech.ParentMechanismAKS.Task.DataDeclarations.Add(t);
                     multiTeachData.Add(t,t);
             
                     RsTask task = mech.ParentMechanismAKS.Task;
@@ -108,8 +107,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove {
 
                     RsRobTarget rTarget = new RsRobTarget();
                     rTarget.Name = targetName;
-                    RsDataDeclaration d = rTarget;
-                    mech.ParentMechanismAKS.Task.DataDeclarations.Add(d);
+                    mech.ParentMechanismAKS.Task.DataDeclarations.Add(rTarget);
 
                     RsTarget t = new RsTarget(mech.ParentMechanismAKS.Task.ActiveWorkObject, rTarget);
                     t.Transform.GlobalMatrix = mech.ParentMechanismAKS.Task.ActiveTool.Frame.GlobalMatrix;
@@ -196,9 +194,9 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove {
                 
                     if ( o is RsMoveInstruction ) {
                         try {
-                            RsMoveInstruction p = o as RsMoveInstruction;
-                            RsPathProcedure t = p.Parent as RsPathProcedure;
-                            t.Instructions.Remove(p);
+                            RsMoveInstruction instruction = o as RsMoveInstruction;
+                            RsPathProcedure path = instruction.Parent as RsPathProcedure;
+                            path.Instructions.Remove(instruction);
                         } catch {
                             // Fail silently, we don't want the user to recieve a 100 error mesages here :-)
                         }
@@ -207,9 +205,9 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove {
 
                     if ( o is RsActionInstruction ) {
                         try {
-                            RsActionInstruction p = o as RsActionInstruction;
-                            RsPathProcedure t = p.Parent as RsPathProcedure;
-                            t.Instructions.Remove(p);
+                            RsActionInstruction instruction = o as RsActionInstruction;
+                            RsPathProcedure path = instruction.Parent as RsPathProcedure;
+                            path.Instructions.Remove(instruction);
                         } catch {
                             // Fail silently, we don't want the user to recieve a 100 error mesages here :-)
                         }
@@ -464,7 +462,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove {
 					if (!StartPosition.JumpToLocked(m_qualelia.KinematicsCollection,cmbLockMechanism.SelectedItem.ToString()))
 						// Update the status text
 					{
-						lblPathStatus.Appearance.Image = multiTeachImageList.Images[8];
+						lblPathStatus.Appearance.Image = multiTeachImageList.Images[(int)imageIDs.idIconRed];
 						lblPathStatus.Text = m_Resource.GetString("ERROR_JUMPTO_TARGET");
 						Logger.AddMessage( new LogMessage(m_Resource.GetString("ERROR_JUMPTO_TARGET"), LogMessageSeverity.Error));
 					}
