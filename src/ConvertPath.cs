@@ -209,7 +209,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 			if (bSyncMoveOn)
 			{
 				//add SyncMoveOn inst
-				RsActionInstruction actInst = new RsActionInstruction(((ProjectObject) m_Path).Parent as RsTask, "SyncMoveOn", "Default");
+				RsActionInstruction actInst = new RsActionInstruction(m_Path.Parent as RsTask, "SyncMoveOn", "Default");
                 actInst.InstructionArguments[0].Value = "<EXP>";
                 actInst.InstructionArguments[1].Value = "<EXP>";
 				m_Path.Instructions.Add(actInst, null);
@@ -217,7 +217,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 			if (bSyncMoveOff)
 			{
 				//add SyncMoveOff inst
-				RsActionInstruction actInst = new RsActionInstruction(((ProjectObject) m_Path).Parent as RsTask, "SyncMoveOff", "Default");
+				RsActionInstruction actInst = new RsActionInstruction(m_Path.Parent as RsTask, "SyncMoveOff", "Default");
                 actInst.InstructionArguments[0].Value = "<EXP>";
 				m_Path.Instructions.Add(actInst);
 			}

@@ -77,7 +77,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
         private void CheckBoxEnable_CheckedChanged(object sender, EventArgs e)
         {
             CheckBox tmpcheckbox = sender as CheckBox;
-            this.EnableCheckStatus = (bool) tmpcheckbox.Checked;
+            this.EnableCheckStatus = tmpcheckbox.Checked;
             try
             {
                 if (CheckChanged != null)

@@ -57,7 +57,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 
 			for(i=0;i<activejoints.Length;i++)
 			{
-				joints[activeaxis[i]-7] = (double)result.JointValues_ToPoint[0][activejoints[i]-1];
+				joints[activeaxis[i]-7] = result.JointValues_ToPoint[0][activejoints[i]-1];
 			}
 			ExternalAxisValues.SetAxisValues(ref extax,joints);
 
@@ -109,7 +109,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 				double[] joints = extax.GetAxisValues();
 				for(i=0;i<activejoints.Length;i++)
 				{
-					joints[activeaxis[i]-7] = (double)data.JointValues_ToPoint[0][activejoints[i]-1];
+					joints[activeaxis[i]-7] = data.JointValues_ToPoint[0][activejoints[i]-1];
 				}
 				DRAVEVIO.Robotics.RobotStudio.Stations.ExternalAxisValues.SetAxisValues(ref extax, joints);
 				t[0].RobTarget.SetExternalAxes(extax, true);
@@ -127,8 +127,8 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 				double[] cjoints = extax.GetAxisValues();
 				for(i=0;i<activejoints.Length;i++)
 				{
-					ajoints[activeaxis[i]-7] = (double)data.JointValues_ToPoint[0][activejoints[i]-1];
-					cjoints[activeaxis[i]-7] = (double)data.JointValues_CirPoint[0][activejoints[i]-1];
+					ajoints[activeaxis[i]-7] = data.JointValues_ToPoint[0][activejoints[i]-1];
+					cjoints[activeaxis[i]-7] = data.JointValues_CirPoint[0][activejoints[i]-1];
 				}
 				DRAVEVIO.Robotics.RobotStudio.Stations.ExternalAxisValues.SetAxisValues(ref extax, cjoints);
 				tc[0].RobTarget.SetExternalAxes(extax, true);
@@ -149,7 +149,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 			target = new RsRobTarget();
 			target.Name = name;
 			
-			task.DataDeclarations.Add((RsDataDeclaration)target);
+			task.DataDeclarations.Add(target);
 
 			toolwobj = task.ActiveWorkObject;
 		 	

@@ -74,7 +74,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 				return;
 			}
 
-			CKT_IPOSetup.SKT_IMotionData data = (CKT_IPOSetup.SKT_IMotionData)path.UserParserData;
+			CKT_IPOSetup.SKT_IMotionData data = path.UserParserData;
 			if(m_pathprocedure != null)
 			{
 				data = this.UserParserData;
