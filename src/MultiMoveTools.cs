@@ -26,11 +26,11 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
         {
             bool SyncOn = false;
             bool SyncOff = false;
-            foreach (RsInstruction kirinst in path.Instructions)
+            foreach (RsInstruction instruction in path.Instructions)
             {
-                if (kirinst is RsActionInstruction)
+                if (instruction is RsActionInstruction)
                 {
-                    RsActionInstruction actionInstruction = (RsActionInstruction)kirinst;
+                    RsActionInstruction actionInstruction = (RsActionInstruction)instruction;
                     if (actionInstruction.Name == "SyncMoveOn")
                         SyncOn = true;
                     else if (actionInstruction.Name == "SyncMoveOff")
@@ -46,12 +46,12 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 
         public static bool PathMovedBy(RsPathProcedure path)
         {
-            foreach (RsInstruction kirinst in path.Instructions)
+            foreach (RsInstruction instruction in path.Instructions)
             {
-                if (kirinst is RsMoveInstruction)
+                if (instruction is RsMoveInstruction)
                 {
-                    RsMoveInstruction MoveTestInst = kirinst as RsMoveInstruction;
-                    RsWorkObject ReferencedWobj = (kirinst.Parent.Parent as RsTask).FindDataDeclarationFromModuleScope(MoveTestInst.GetWObjArgument().Value, string.Empty) as RsWorkObject;
+                    RsMoveInstruction MoveTestInst = instruction as RsMoveInstruction;
+                    RsWorkObject ReferencedWobj = (instruction.Parent.Parent as RsTask).FindDataDeclarationFromModuleScope(MoveTestInst.GetWObjArgument().Value, string.Empty) as RsWorkObject;
                     if (ReferencedWobj == null || ReferencedWobj.UserFrameMechanicalUnit.Length == 0)
                         return false;
                 }
@@ -74,11 +74,11 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                 selectedpath.Instructions.Add(syncOn, null);
             }
 
-            foreach (RsInstruction kirinst in selectedpath.Instructions)
+            foreach (RsInstruction instruction in selectedpath.Instructions)
             {
-                if (kirinst is RsMoveInstruction)
+                if (instruction is RsMoveInstruction)
                 {
-                    RsMoveInstruction moveInstruction = (RsMoveInstruction)kirinst;
+                    RsMoveInstruction moveInstruction = (RsMoveInstruction)instruction;
                     moveInstruction.InstructionArguments["ID"].Value = (idStart + (idStep * ix)).ToString();
                     moveInstruction.InstructionArguments["ID"].Enabled = true;
                     ix++;

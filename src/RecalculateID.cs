@@ -157,32 +157,32 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
             bool allowidwrite = false;
             int idvalue = (int)this.numStartID.Value;
             Project.UndoContext.BeginUndoStep(_rm.GetString("UNDO_RECALCULATE_ID"));
-            foreach (RsInstruction kirinst in _path.Instructions)
+            foreach (RsInstruction instruction in _path.Instructions)
             {
-                if (kirinst is RsActionInstruction)
+                if (instruction is RsActionInstruction)
                 {
-                    RsActionInstruction actionInstruction = kirinst as RsActionInstruction;
+                    RsActionInstruction actionInstruction = instruction as RsActionInstruction;
                     if ((actionInstruction.Name == "SyncMoveOn"))
                         allowidwrite = true;
                     else if ((actionInstruction.Name == "SyncMoveOff"))
                         allowidwrite = false;
 
                 }
-                else if (kirinst is RsMoveInstruction)
+                else if (instruction is RsMoveInstruction)
                 {
-                    if (chkBetweenSync.Checked && allowidwrite && kirinst is RsMoveInstruction)
+                    if (chkBetweenSync.Checked && allowidwrite && instruction is RsMoveInstruction)
                     {
-                        kirinst.InstructionArguments["ID"].Enabled = true;
-                        kirinst.InstructionArguments["ID"].Value = idvalue.ToString();
+                        instruction.InstructionArguments["ID"].Enabled = true;
+                        instruction.InstructionArguments["ID"].Value = idvalue.ToString();
                     }
-                    else if (!chkBetweenSync.Checked && (kirinst is RsMoveInstruction) && (!chkAddID.Checked))
+                    else if (!chkBetweenSync.Checked && (instruction is RsMoveInstruction) && (!chkAddID.Checked))
                     {
-                        kirinst.InstructionArguments["ID"].Enabled = true;
-                        kirinst.InstructionArguments["ID"].Value = idvalue.ToString();
+                        instruction.InstructionArguments["ID"].Enabled = true;
+                        instruction.InstructionArguments["ID"].Value = idvalue.ToString();
                     }
-                    else if (!chkBetweenSync.Checked && (kirinst is RsMoveInstruction) && (chkAddID.Checked) && (kirinst.InstructionArguments["ID"].Value.Length != 0))
+                    else if (!chkBetweenSync.Checked && (instruction is RsMoveInstruction) && (chkAddID.Checked) && (instruction.InstructionArguments["ID"].Value.Length != 0))
                     {
-                        kirinst.InstructionArguments["ID"].Value = idvalue.ToString();
+                        instruction.InstructionArguments["ID"].Value = idvalue.ToString();
                     }
                     idvalue += (int)numStepID.Value;
                 }
