@@ -20,9 +20,9 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
             RsDataDeclaration[] datas = task.FindDataDeclarationsByType(typeof(RsToolData));
             for (int i = 0; i < datas.Length; i++)
             {
-                RsToolData kirtool = (RsToolData)datas[i];
-                if (kirtool.Name == name)
-                    return kirtool;
+                RsToolData tool = (RsToolData)datas[i];
+                if (tool.Name == name)
+                    return tool;
             }
             return null;
         }
