@@ -156,7 +156,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 			tooldata = SearchTools.FindRsToolData(task, data.ToolName);
 
 			
-			RsTarget srstarg = new RsTarget(toolwobj, target);
+			RsTarget rsTarget = new RsTarget(toolwobj, target);
 			
 			if(kinematic.KinRole == CKT_Kinematics.eKT_KinRole.kinRoleTool)
 			{
@@ -164,24 +164,24 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 				invWobj.InvertRigid();
 				if(cirpoint)
 				{
-					srstarg.Transform.Matrix = invWobj * data.Frame_CirPoint;
+					rsTarget.Transform.Matrix = invWobj * data.Frame_CirPoint;
 				}
 				else
 				{
-					srstarg.Transform.Matrix = invWobj * data.Frame_ToPoint;
+					rsTarget.Transform.Matrix = invWobj * data.Frame_ToPoint;
 				}
 				
-				task.Targets.Add(srstarg);
+				task.Targets.Add(rsTarget);
 			}
 			else
 			{
 				invWobj = toolwobj.ObjectFrame.Matrix * toolwobj.UserFrame.Matrix;
 				invWobj.InvertRigid();
-				srstarg.Transform.GlobalMatrix = invWobj * (cirpoint ? data.Frame_CirPoint : data.Frame_ToPoint);
+				rsTarget.Transform.GlobalMatrix = invWobj * (cirpoint ? data.Frame_CirPoint : data.Frame_ToPoint);
 			
-				task.Targets.Add(srstarg);
+				task.Targets.Add(rsTarget);
 			}
-			srstarg.ReferenceFrame.GlobalMatrix = srstarg.Transform.GlobalMatrix;
+			rsTarget.ReferenceFrame.GlobalMatrix = rsTarget.Transform.GlobalMatrix;
 
 			if(cirpoint)
 			{
