@@ -59,7 +59,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
             return true;
         }
 
-        public static void CreateMultiMovePath(RsTask task, RsPathProcedure path, int idStart, int idStep, string syncIdentOn, string syncIdentOff, string tasksName, bool syncOnAtStart, bool syncOfAtEnd)
+        public static void CreateMultiMovePath(RsTask task, RsPathProcedure path, int idStart, int idStep, string syncIdentOn, string syncIdentOff, string tasksName, bool syncOnAtStart, bool syncOffAtEnd)
         {
             int ix = 0;
             RsPathProcedure selectedpath = path;        
@@ -91,7 +91,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                 }
             }
 
-            if (syncOfAtEnd)
+            if (syncOffAtEnd)
             {
                 RsActionInstruction syncOff = new RsActionInstruction(task, "SyncMoveOff", "Default");
                 syncOff.InstructionArguments[0].Value = syncIdentOff;
