@@ -99,10 +99,10 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 
 		public void AddGroupItem(string text)
 		{
-			Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem _item = _group.Items.Add(text);
-			_item.Settings.Style = Infragistics.Win.UltraWinExplorerBar.ItemStyle.ItemWithButtonAppearance;
-			_item.Settings.UseDefaultImage = Infragistics.Win.DefaultableBoolean.False;
-			_item.Text = text;
+			Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem item = _group.Items.Add(text);
+			item.Settings.Style = Infragistics.Win.UltraWinExplorerBar.ItemStyle.ItemWithButtonAppearance;
+			item.Settings.UseDefaultImage = Infragistics.Win.DefaultableBoolean.False;
+			item.Text = text;
 		}
 		public string Header
 		{
