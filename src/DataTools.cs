@@ -10,10 +10,10 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 		public static RsGenericDataDeclaration SearchTaskList(RsTask task, string value)
 		{
           RsDataDeclaration[] dataDec = task.FindDataDeclarationsByType(typeof(RsGenericDataDeclaration));
-          foreach (RsGenericDataDeclaration rs in dataDec)
+          foreach (RsGenericDataDeclaration decl in dataDec)
           {
-            if (rs.InitialExpression == value)
-              return rs;
+            if (decl.InitialExpression == value)
+              return decl;
           }
           return null;
 	    }
