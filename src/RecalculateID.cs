@@ -28,7 +28,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
             this.Disposed += new EventHandler(RecalculateID_Disposed);
             DRAVEVIO.Robotics.RobotStudio.Selection.SelectedObjects.ObjectAdded += Selection_ObjectAdded;
             HelpContext.ContextHelpID = HelpContext.ContextHelp.MultiMoverecalculateID;
-            initcontrol();
+            InitControl();
         }
 
         protected override void Dispose(bool disposing)
@@ -119,7 +119,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
             this.ResumeLayout(false);
         }
 
-        private void initcontrol()
+        private void InitControl()
         {
             try
             {
