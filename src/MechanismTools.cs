@@ -39,14 +39,14 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
             else return false;
 		}
 
-		public static CKT_Kinematics.eKT_KinRole GetKinematicRole(RsIrc5Controller controller, int mechanicalUnit)
+		public static CKT_Kinematics.eKT_KinRole GetKinematicRole(RsIrc5Controller controller, int mechanicalUnitIndex)
 		{
-            RsDataDeclaration[] dataDec = controller.MechanicalUnits[mechanicalUnit].Mechanism.Task.FindDataDeclarationsByType(typeof(RsWorkObject));
+            RsDataDeclaration[] dataDec = controller.MechanicalUnits[mechanicalUnitIndex].Mechanism.Task.FindDataDeclarationsByType(typeof(RsWorkObject));
             foreach (RsDataDeclaration data in dataDec)
             {
                 RsWorkObject wObj = data as RsWorkObject;
                 if (wObj.UserFrameMechanicalUnit.Length != 0 && wObj.UserFrameProgrammed == false
-                    && wObj.UserFrameMechanicalUnit != controller.MechanicalUnits[mechanicalUnit].Name)
+                    && wObj.UserFrameMechanicalUnit != controller.MechanicalUnits[mechanicalUnitIndex].Name)
                 {
                     return CKT_Kinematics.eKT_KinRole.kinRoleTool;
                 }
