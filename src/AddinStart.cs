@@ -8,7 +8,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
         public static void AddinMain()
 		{
 			// Connect the GUI to RobotStudio
-			GUIManager guiMgr = new GUIManager();
+			new GUIManager();
 		}
 
     }
