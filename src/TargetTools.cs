@@ -57,7 +57,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 
 			for(i=0;i<activejoints.Length;i++)
 			{
-				joints[activeaxis[i]-7] = (double)result.JointValues_ToPoint[0][activejoints[i]-1];
+				joints[activeaxis[i]-7] = result.JointValues_ToPoint[0][activejoints[i]-1];
 			}
 			ExternalAxisValues.SetAxisValues(ref extax,joints);
 
@@ -109,7 +109,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 				double[] joints = extax.GetAxisValues();
 				for(i=0;i<activejoints.Length;i++)
 				{
-					joints[activeaxis[i]-7] = (double)data.JointValues_ToPoint[0][activejoints[i]-1];
+					joints[activeaxis[i]-7] = data.JointValues_ToPoint[0][activejoints[i]-1];
 				}
 				DRAVEVIO.Robotics.RobotStudio.Stations.ExternalAxisValues.SetAxisValues(ref extax, joints);
 				t[0].RobTarget.SetExternalAxes(extax, true);
@@ -127,8 +127,8 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 				double[] cjoints = extax.GetAxisValues();
 				for(i=0;i<activejoints.Length;i++)
 				{
-					ajoints[activeaxis[i]-7] = (double)data.JointValues_ToPoint[0][activejoints[i]-1];
-					cjoints[activeaxis[i]-7] = (double)data.JointValues_CirPoint[0][activejoints[i]-1];
+					ajoints[activeaxis[i]-7] = data.JointValues_ToPoint[0][activejoints[i]-1];
+					cjoints[activeaxis[i]-7] = data.JointValues_CirPoint[0][activejoints[i]-1];
 				}
 				DRAVEVIO.Robotics.RobotStudio.Stations.ExternalAxisValues.SetAxisValues(ref extax, cjoints);
 				tc[0].RobTarget.SetExternalAxes(extax, true);
@@ -149,14 +149,14 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 			target = new RsRobTarget();
 			target.Name = name;
 			
-			task.DataDeclarations.Add((RsDataDeclaration)target);
+			task.DataDeclarations.Add(target);
 
 			toolwobj = task.ActiveWorkObject;
 		 	
 			tooldata = SearchTools.FindRsToolData(task, data.ToolName);
 
 			
-			RsTarget srstarg = new RsTarget(toolwobj, target);
+			RsTarget rsTarget = new RsTarget(toolwobj, target);
 			
 			if(kinematic.KinRole == CKT_Kinematics.eKT_KinRole.kinRoleTool)
 			{
@@ -164,24 +164,24 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 				invWobj.InvertRigid();
 				if(cirpoint)
 				{
-					srstarg.Transform.Matrix = invWobj * data.Frame_CirPoint;
+					rsTarget.Transform.Matrix = invWobj * data.Frame_CirPoint;
 				}
 				else
 				{
-					srstarg.Transform.Matrix = invWobj * data.Frame_ToPoint;
+					rsTarget.Transform.Matrix = invWobj * data.Frame_ToPoint;
 				}
 				
-				task.Targets.Add(srstarg);
+				task.Targets.Add(rsTarget);
 			}
 			else
 			{
 				invWobj = toolwobj.ObjectFrame.Matrix * toolwobj.UserFrame.Matrix;
 				invWobj.InvertRigid();
-				srstarg.Transform.GlobalMatrix = invWobj * (cirpoint ? data.Frame_CirPoint : data.Frame_ToPoint);
+				rsTarget.Transform.GlobalMatrix = invWobj * (cirpoint ? data.Frame_CirPoint : data.Frame_ToPoint);
 			
-				task.Targets.Add(srstarg);
+				task.Targets.Add(rsTarget);
 			}
-			srstarg.ReferenceFrame.GlobalMatrix = srstarg.Transform.GlobalMatrix;
+			rsTarget.ReferenceFrame.GlobalMatrix = rsTarget.Transform.GlobalMatrix;
 
 			if(cirpoint)
 			{
