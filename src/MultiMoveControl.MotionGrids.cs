@@ -361,18 +361,18 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 
             MechanismTools.HighLightMechanism(cmb.SelectedItem.ToString());
 
-            ArrayList num = new ArrayList();
-            num.Clear();
+            ArrayList axisNumbers = new ArrayList();
+            axisNumbers.Clear();
             for (int i = 0; i < activeMechanism.NumberOfJointsAKS; i++)
-                num.Add(i + 1);//ex: num={1,2,3,4,5,6} creating axis number.
+                axisNumbers.Add(i + 1);//ex: axisNumbers={1,2,3,4,5,6} creating axis number.
 
-            for (int i = 0; i < num.Count; i++)
+            for (int i = 0; i < axisNumbers.Count; i++)
             {
                 UltraGridRow r = grdJointFreeze.DisplayLayout.Bands[0].AddNew();//add rows for all the axes
                 double[] weights = activeMechanism.GetWeightsAKS();
 
-                r.Cells[0].Value = num[i];
-                r.Cells[1].Value = Convert.ToString((double)weights[i] * ValueToProcentage);
+                r.Cells[0].Value = axisNumbers[i];
+                r.Cells[1].Value = Convert.ToString(weights[i] * ValueToProcentage);
 
                 if (r.Cells[1].Text == "100")
                 {
