@@ -220,7 +220,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
         {
             btnPlay.Enabled = false;
             bool pathFound = false;
-            bool boFound = false;
+            bool workpieceFound = false;
             foreach (CKT_Kinematics k in m_qualelia.KinematicsCollection)
             {
                 if (k.Enabled && k.KinRole == CKT_Kinematics.eKT_KinRole.kinRoleTool && k.PathCollection.CountEnabled > 0)
@@ -230,11 +230,11 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 
                 else if (k.Enabled && k.KinRole == CKT_Kinematics.eKT_KinRole.kinRoleWorkpice)
                 {
-                    boFound = true;
+                    workpieceFound = true;
                 }
             }
 
-            if (pathFound & boFound)
+            if (pathFound & workpieceFound)
             {
                 btnPlay.Enabled = true;
             }
