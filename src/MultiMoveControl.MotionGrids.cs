@@ -250,7 +250,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 
             int foundIndex = 0;
 
-            bool ChildRow = false;
+            bool childRowFound = false;
 
 
 
@@ -284,11 +284,11 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 
 
 
-                    ChildBandsCollection cBandColc = grdPaths.Rows[e.Cell.Row.ParentRow.Index].ChildBands;
+                    ChildBandsCollection childBands = grdPaths.Rows[e.Cell.Row.ParentRow.Index].ChildBands;
 
 
 
-                    foreach (UltraGridChildBand cBand in cBandColc)//Finding child row and setting attributes
+                    foreach (UltraGridChildBand cBand in childBands)//Finding child row and setting attributes
 
                     {
 
@@ -298,7 +298,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 
 
 
-                            if (cRow.Cells[2].Text == e.Cell.Text && !ChildRow && cRow.Index != e.Cell.Row.Index)
+                            if (cRow.Cells[2].Text == e.Cell.Text && !childRowFound && cRow.Index != e.Cell.Row.Index)
 
                             {
 
@@ -306,7 +306,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 
                                 cRow.Cells[2].Value = value;
 
-                                ChildRow = true;
+                                childRowFound = true;
 
                             }
 
