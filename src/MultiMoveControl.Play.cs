@@ -709,9 +709,9 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 				{
 					if(kin.NameAKS == mechanism)
 					{
-						foreach (CKT_Path PathKIR in kin.PathCollection)
+						foreach (CKT_Path path in kin.PathCollection)
 						{
-							PathKIR.Enabled = enable;
+							path.Enabled = enable;
 						}
 					}
 				}
