@@ -328,10 +328,10 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 						//Save the joint values
 						if(kin.Enabled == true)
 						{
-							MechPosition bm;
-							bm.joints = kin.ParentMechanismAKS.GetJointValues();
-							bm.mech = kin.ParentMechanismAKS;
-							mechPositionList.Add(bm);
+							MechPosition position;
+							position.joints = kin.ParentMechanismAKS.GetJointValues();
+							position.mech = kin.ParentMechanismAKS;
+							mechPositionList.Add(position);
 						}
 					}					
 					break;
@@ -339,9 +339,9 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 					Project.UndoContext.BeginUndoStep(m_Resource.GetString("UNDO_RESTORE_POSITION"));
 					try
 					{
-						foreach(MechPosition bm in mechPositionList)
+						foreach(MechPosition position in mechPositionList)
 						{
-							bm.mech.SetJointValues(bm.joints, false);
+							position.mech.SetJointValues(position.joints, false);
 						}
 					}
 					catch
@@ -680,10 +680,10 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 				//Save the joint values
 				if(kin.Enabled == true)
 				{
-					MechPosition bm;
-					bm.joints = kin.ParentMechanismAKS.GetJointValues();
-					bm.mech = kin.ParentMechanismAKS;
-					closeLoopPosition.Add(bm);
+					MechPosition position;
+					position.joints = kin.ParentMechanismAKS.GetJointValues();
+					position.mech = kin.ParentMechanismAKS;
+					closeLoopPosition.Add(position);
 				}
 			}
 		}
