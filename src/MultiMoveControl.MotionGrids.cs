@@ -220,7 +220,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
         {
             btnPlay.Enabled = false;
             bool pathFound = false;
-            bool boFound = false;
+            bool workpieceFound = false;
             foreach (CKT_Kinematics k in m_qualelia.KinematicsCollection)
             {
                 if (k.Enabled && k.KinRole == CKT_Kinematics.eKT_KinRole.kinRoleTool && k.PathCollection.CountEnabled > 0)
@@ -230,11 +230,11 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 
                 else if (k.Enabled && k.KinRole == CKT_Kinematics.eKT_KinRole.kinRoleWorkpice)
                 {
-                    boFound = true;
+                    workpieceFound = true;
                 }
             }
 
-            if (pathFound & boFound)
+            if (pathFound & workpieceFound)
             {
                 btnPlay.Enabled = true;
             }
@@ -250,7 +250,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 
             int foundIndex = 0;
 
-            bool ChildRow = false;
+            bool childRowFound = false;
 
 
 
@@ -284,11 +284,11 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 
 
 
-                    ChildBandsCollection cBandColc = grdPaths.Rows[e.Cell.Row.ParentRow.Index].ChildBands;
+                    ChildBandsCollection childBands = grdPaths.Rows[e.Cell.Row.ParentRow.Index].ChildBands;
 
 
 
-                    foreach (UltraGridChildBand cBand in cBandColc)//Finding child row and setting attributes
+                    foreach (UltraGridChildBand cBand in childBands)//Finding child row and setting attributes
 
                     {
 
@@ -298,7 +298,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 
 
 
-                            if (cRow.Cells[2].Text == e.Cell.Text && !ChildRow && cRow.Index != e.Cell.Row.Index)
+                            if (cRow.Cells[2].Text == e.Cell.Text && !childRowFound && cRow.Index != e.Cell.Row.Index)
 
                             {
 
@@ -306,7 +306,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 
                                 cRow.Cells[2].Value = value;
 
-                                ChildRow = true;
+                                childRowFound = true;
 
                             }
 
@@ -361,18 +361,18 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 
             MechanismTools.HighLightMechanism(cmb.SelectedItem.ToString());
 
-            ArrayList num = new ArrayList();
-            num.Clear();
+            ArrayList axisNumbers = new ArrayList();
+            axisNumbers.Clear();
             for (int i = 0; i < activeMechanism.NumberOfJointsAKS; i++)
-                num.Add(i + 1);//ex: num={1,2,3,4,5,6} creating axis number.
+                axisNumbers.Add(i + 1);//ex: axisNumbers={1,2,3,4,5,6} creating axis number.
 
-            for (int i = 0; i < num.Count; i++)
+            for (int i = 0; i < axisNumbers.Count; i++)
             {
                 UltraGridRow r = grdJointFreeze.DisplayLayout.Bands[0].AddNew();//add rows for all the axes
                 double[] weights = activeMechanism.GetWeightsAKS();
 
-                r.Cells[0].Value = num[i];
-                r.Cells[1].Value = Convert.ToString((double)weights[i] * ValueToProcentage);
+                r.Cells[0].Value = axisNumbers[i];
+                r.Cells[1].Value = Convert.ToString(weights[i] * ValueToProcentage);
 
                 if (r.Cells[1].Text == "100")
                 {
