@@ -672,7 +672,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
             try
             {
 
-                if (this.ApplicationInitilized)
+                if (this.ApplicationInitialized)
                 {
                     if( reason == CKT_WatchDog.eKT_EventReason.KinematicsChanged )
                     {

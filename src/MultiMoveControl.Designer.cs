@@ -1547,12 +1547,12 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
             this.sldSimulationSpeed.FineTune = false;
             this.sldSimulationSpeed.FineTuneDelta = 1D;
             resources.ApplyResources(this.sldSimulationSpeed, "sldSimulationSpeed");
-            this.sldSimulationSpeed.InnerMaxLimit = ValueToProcentage;
+            this.sldSimulationSpeed.InnerMaxLimit = ValueToPercentage;
             this.sldSimulationSpeed.InnerMinLimit = 0D;
             this.sldSimulationSpeed.IsExtAxis = false;
             this.sldSimulationSpeed.LargeDelta = 10D;
             this.sldSimulationSpeed.Name = "sldSimulationSpeed";
-            this.sldSimulationSpeed.OuterMaxLimit = ValueToProcentage;
+            this.sldSimulationSpeed.OuterMaxLimit = ValueToPercentage;
             this.sldSimulationSpeed.OuterMinLimit = 0D;
             this.sldSimulationSpeed.RubberBandMode = false;
             this.sldSimulationSpeed.ShowButtons = true;

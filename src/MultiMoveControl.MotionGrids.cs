@@ -372,7 +372,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                 double[] weights = activeMechanism.GetWeightsAKS();
 
                 r.Cells[0].Value = axisNumbers[i];
-                r.Cells[1].Value = Convert.ToString(weights[i] * ValueToProcentage);
+                r.Cells[1].Value = Convert.ToString(weights[i] * ValueToPercentage);
 
                 if (r.Cells[1].Text == "100")
                 {
@@ -394,7 +394,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                     CKT_Kinematics activeMechanism = MechanismTools.GetKinematic(m_qualelia.KinematicsCollection, cmbJointWeightRobot.Text);
                     double[] weights = activeMechanism.GetWeightsAKS();
 
-                    weights[e.Cell.Row.Index] = (double)e.Cell.Row.Cells[1].Value * ProcentageToValue;
+                    weights[e.Cell.Row.Index] = (double)e.Cell.Row.Cells[1].Value * PercentageToValue;
 
                     if (weights[e.Cell.Row.Index] != 1)
                     {
@@ -463,7 +463,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                 else
                     r.Cells[2].Value = Quantity.Angle.ActiveMeasuringUnit.ConvertFromSI(poseValues[i]);
 
-                r.Cells[3].Value = weights[i] * ValueToProcentage;
+                r.Cells[3].Value = weights[i] * ValueToPercentage;
             }
 
             GridsUnderUpdate = false;
@@ -531,7 +531,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                     {
                         double dValue;
                         double.TryParse(e.Cell.Text.TrimStart('_'), out dValue);
-                        e.Cell.Row.Cells[0].Value = (dValue != ValueToProcentage);
+                        e.Cell.Row.Cells[0].Value = (dValue != ValueToPercentage);
                         tcpConstrainsEnable[e.Cell.Row.Index] = (bool)e.Cell.Row.Cells[0].Value;
                     }
 
@@ -580,7 +580,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                     else if (e.Cell.Column.Index == 3)//Cell 3 = procent
                     {
                         double value = (double)e.Cell.Value;
-                        weights[e.Cell.Row.Index] = value * ProcentageToValue;
+                        weights[e.Cell.Row.Index] = value * PercentageToValue;
                     }
 
                     activeMechanism.ConstraintsAttached = false;
@@ -694,8 +694,8 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                     else if (e.Cell.Column.Index == 3)
                     {
                         double dValue = (double)e.Cell.Value;
-                        toolTolerance[e.Cell.Row.Index + 3] = dValue * ProcentageToValue;
-                        tolerances[e.Cell.Row.Index + 3].ToleranceWeight = dValue * ProcentageToValue;
+                        toolTolerance[e.Cell.Row.Index + 3] = dValue * PercentageToValue;
+                        tolerances[e.Cell.Row.Index + 3].ToleranceWeight = dValue * PercentageToValue;
                     }
 
                     activeMechanism.StartValuesTolerance = toolStartPose;

@@ -50,7 +50,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 				}
 				NewRow.Cells[1].Value = pose_strings[i];
 				NewRow.Cells[2].Value = Quantity.Angle.ActiveMeasuringUnit.ConvertFromSI(ToolToleranceArray[i+3].ToleranceValue);
-				NewRow.Cells[3].Value = ToolToleranceArray[i+3].ToleranceWeight * ValueToProcentage;
+				NewRow.Cells[3].Value = ToolToleranceArray[i+3].ToleranceWeight * ValueToPercentage;
 			}
 			GridsUnderUpdate = false;	
 		}
@@ -750,7 +750,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 			}
 		}
 
-		private void MechanimsEnable(string mechanism, bool enable)
+		private void MechanismEnable(string mechanism, bool enable)
 		{
 			foreach (CKT_Kinematics kin in m_qualelia.KinematicsCollection)
 			{

@@ -119,7 +119,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
         {
                 if (e.ChangeType == ProjectObjectChangeType.Modified)
                     return;
-                else if (e.ChangedObject is RsIrc5Controller && !ApplicationInitilized)
+                else if (e.ChangedObject is RsIrc5Controller && !ApplicationInitialized)
                     InitializeMultiMove();
         }
         /// <summary>
@@ -161,7 +161,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 
             cmbSelectedSystem.SelectedItem = cmbSelectedSystem.Items[0];
 			ListenToPathEvents(true);
-			ApplicationInitilized = true;
+			ApplicationInitialized = true;
                 }
                 catch (System.Exception err)
                 {
@@ -204,7 +204,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 
                     this.MultiMove_Explorerbar.Groups[0].Selected = true;
 
-                    ApplicationInitilized = false;
+                    ApplicationInitialized = false;
                     // if the station is deleted clear all controls
                     this.CleanUpTheSystem(SystemCleanUp.Complete);
                 }
@@ -585,9 +585,9 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
             if (e.Cell.Column.Index != 1)
             {
                 if (e.Cell.Row.Cells[0].Text == "True")
-                    MechanimsEnable(e.Cell.Row.Cells[2].Text, true);
+                    MechanismEnable(e.Cell.Row.Cells[2].Text, true);
                 else
-                    MechanimsEnable(e.Cell.Row.Cells[2].Text, false);
+                    MechanismEnable(e.Cell.Row.Cells[2].Text, false);
 
                 CheckEnablePlayButton();
                 UpdatePathGrid();

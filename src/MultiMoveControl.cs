@@ -141,7 +141,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 		private static RsIrc5Controller CurrentSystem;
 		private bool ExternalAxisExist;
 		private static string _systemToUpdate;
-		private bool ApplicationInitilized;
+		private bool ApplicationInitialized;
 		private bool ReCalculationNeeded;
 		private System.Windows.Forms.Timer m_Play;
 		private System.Windows.Forms.Timer m_Perform;
@@ -152,8 +152,8 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 		private bool SyncMoveOnAdded;
 		private int currentID;
 		private static readonly string multiTeachXMLFile = System.IO.Path.Combine("addins", "MultiMoveInstructions.xml");
-		private const double ProcentageToValue = 0.01;
-		private const double ValueToProcentage = 100d;
+		private const double PercentageToValue = 0.01;
+		private const double ValueToPercentage = 100d;
 		private CKT_WatchPath m_WatchPath;
 
 		private System.Resources.ResourceManager m_Resource =
