@@ -53,7 +53,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
         private ResourceManager m_Resource = new ResourceManager("DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove.MultiMoveStrings", Assembly.GetExecutingAssembly());
 
         private String selectedWorkpieceRobot = "";
-        private int _workpiecerobot = 999;
+        private int _workpieceRobotIndex = 999;
 
         private ArrayList m_ToolRobots = new ArrayList();
 
@@ -216,12 +216,12 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
             {
                 list = CheckTaskData();
 
-                Mechanism wproot = MechanismTools.GetMechanism(m_Mechanisms, selectedWorkpieceRobot);
+                Mechanism workpieceRobot = MechanismTools.GetMechanism(m_Mechanisms, selectedWorkpieceRobot);
                 RsMechanicalUnit[] units;
-                RsIrc5Controller system = wproot.Task.Parent as RsIrc5Controller;
-                units = system.FindMechanicalUnitsByMechanism(wproot);
+                RsIrc5Controller system = workpieceRobot.Task.Parent as RsIrc5Controller;
+                units = system.FindMechanicalUnitsByMechanism(workpieceRobot);
                 
-                Flange flange = wproot.GetFlanges().FirstOrDefault();
+                Flange flange = workpieceRobot.GetFlanges().FirstOrDefault();
                 
                 RsMechanicalUnit mechunit = units[0];
                 if (units.Length > 1)
@@ -317,9 +317,9 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 
             m_stWizard.UserAreaControlAdd(_list);
 
-            if (_workpiecerobot != 999)
+            if (_workpieceRobotIndex != 999)
             {
-                _list.SetItemCheckState(_workpiecerobot, CheckState.Checked);
+                _list.SetItemCheckState(_workpieceRobotIndex, CheckState.Checked);
             }
         }
 
@@ -341,7 +341,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
             if (e.NewValue == CheckState.Checked)
             {
                 m_stWizard.EnableNextButton = true;
-                _workpiecerobot = e.Index;
+                _workpieceRobotIndex = e.Index;
                 selectedWorkpieceRobot = _list.Items[e.Index].ToString();
                 MechanismTools.HighLightMechanism(selectedWorkpieceRobot);
             }
@@ -713,7 +713,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 
         static public bool JumpToLocked(CKT_KinematicsCollection kinCollection, string lockedMech)
         {
-            bool flag = true;
+            bool success = true;
             ArrayList toolRobots = new ArrayList();
             toolRobots.Clear();
             foreach (CKT_Kinematics kin in kinCollection)
@@ -760,7 +760,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 
                 if (!target.JumpTo(wpKinematics.ParentMechanismAKS.Task.ActiveTool))
                 {
-                    flag = false;
+                    success = false;
                 }
 
                 wpKinematics.ParentMechanismAKS.Task.Targets.Remove(target);
@@ -776,10 +776,10 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                 }
                 else
                 {
-                    flag = false;
+                    success = false;
                 }
             }
-            return flag;
+            return success;
         }
     }
 }
