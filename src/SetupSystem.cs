@@ -509,7 +509,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
             _info.PropertySort = PropertySort.CategorizedAlphabetical;
             _info.HelpVisible = false;
 
-            Propertygrid prop = new Propertygrid();
+            SetupSummary prop = new SetupSummary();
             prop.WorkpieceRobot = selectedWorkpieceRobot;
             int index = 0;
             foreach (WorkObjectConfig data in m_Workobject)
@@ -598,7 +598,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 
     }
 
-    class Propertygrid
+    class SetupSummary
     {
         private string _wprobot;
         [Category("Workpiece Robot")]
