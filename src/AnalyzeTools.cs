@@ -61,25 +61,25 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 		/// <returns>Sync instruction count differ or OK</returns>
         public static AnalyzeMessage AnalyzeMotionInstructionCount(ArrayList paths)
 		{
-			bool count;
+			bool sameCount;
 
 			ArrayList s1, s2, s3, s4;
 
-			count = false;
+			sameCount = false;
 
 			switch (paths.Count)
 			{
 				case 2:
 					s1 = ParsePathBetweenSyncMove(paths[0] as RsPathProcedure);
 					s2 = ParsePathBetweenSyncMove(paths[1] as RsPathProcedure);
-                    count = CompareInt(s1.Count, s2.Count);
+                    sameCount = CompareInt(s1.Count, s2.Count);
 					break;
 
 				case 3:
 					s1 = ParsePathBetweenSyncMove(paths[0] as RsPathProcedure);
 					s2 = ParsePathBetweenSyncMove(paths[1] as RsPathProcedure);
 					s3 = ParsePathBetweenSyncMove(paths[2] as RsPathProcedure);
-					count = CompareInt(s1.Count,s2.Count,s3.Count);
+					sameCount = CompareInt(s1.Count,s2.Count,s3.Count);
 					break;
 
 				case 4:
@@ -87,12 +87,12 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 					s2 = ParsePathBetweenSyncMove(paths[1] as RsPathProcedure);
 					s3 = ParsePathBetweenSyncMove(paths[2] as RsPathProcedure);
 					s4 = ParsePathBetweenSyncMove(paths[3] as RsPathProcedure);
-					count = CompareInt(s1.Count,s2.Count,s3.Count,s4.Count);
+					sameCount = CompareInt(s1.Count,s2.Count,s3.Count,s4.Count);
 					break;
 
 			}
 
-			if (!count)
+			if (!sameCount)
 			{
                 return AnalyzeMessage.SyncedInstructionCountDiffer;
 			}
