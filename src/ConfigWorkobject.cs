@@ -142,13 +142,13 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 		
 		private void chkWorkobject_CheckedChanged(object sender, EventArgs e)
 		{
-			CheckBox tocheck = sender as CheckBox;
+			CheckBox checkBox = sender as CheckBox;
 
-			_state = tocheck.CheckState;
+			_state = checkBox.CheckState;
 			SelectedWorkobject = "";
 			DataChanged?.Invoke(this, e);
 			
-			if (tocheck.Checked)
+			if (checkBox.Checked)
 			{
 				cmbWorkObject.Visible = true;
 				txtWorkObject.Visible = false;
