@@ -509,7 +509,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
             _info.PropertySort = PropertySort.CategorizedAlphabetical;
             _info.HelpVisible = false;
 
-            SetupSummary prop = new SetupSummary();
+            Propertygrid prop = new Propertygrid();
             prop.WorkpieceRobot = selectedWorkpieceRobot;
             int index = 0;
             foreach (WorkObjectConfig data in m_Workobject)
@@ -598,7 +598,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 
     }
 
-    class SetupSummary
+    class Propertygrid
     {
         private string _wprobot;
         [Category("Workpiece Robot")]
