@@ -256,7 +256,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 			this.m_AnalyzeStatus.Add("IDMatch", AnalyzeTools.AnalyzeIDMatch(m_Paths));
 			this.m_AnalyzeStatus.Add("TaskList", AnalyzeTools.AnalyzeTaskList(m_Paths));
 			this.m_AnalyzeStatus.Add("SyncIdent", AnalyzeTools.AnalyzeSyncIdent(m_Paths));
-			this.m_AnalyzeStatus.Add("ZoneData", AnalyzeTools.AnalyzeZonData(m_Paths));
+			this.m_AnalyzeStatus.Add("ZoneData", AnalyzeTools.AnalyzeZoneData(m_Paths));
 
 			b.Text = m_Resource.GetString("ANALYZE_STEP_2");
 			b.Enabled = true;

@@ -179,7 +179,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
 		/// </summary>
 		/// <param name="paths">The paths to compare</param>
 		/// <returns></returns>
-        public static AnalyzeMessage AnalyzeZonData(ArrayList paths)
+        public static AnalyzeMessage AnalyzeZoneData(ArrayList paths)
 		{
 			AnalyzeMessage msg = AnalyzeMessage.Undefined;
 

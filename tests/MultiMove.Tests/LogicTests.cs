@@ -51,13 +51,13 @@ namespace MultiMove.Tests
             {
                 ArrayList paths = SyncedPaths(count);
                 Assert.All(new[] { AnalyzeTools.AnalyzeIDMatch(paths), AnalyzeTools.AnalyzeMotionInstructionCount(paths), AnalyzeTools.AnalyzeTaskList(paths),
-                    AnalyzeTools.AnalyzeSyncIdent(paths), AnalyzeTools.AnalyzeZonData(paths) }, m => Assert.Equal(AnalyzeMessage.Ok, m));
+                    AnalyzeTools.AnalyzeSyncIdent(paths), AnalyzeTools.AnalyzeZoneData(paths) }, m => Assert.Equal(AnalyzeMessage.Ok, m));
 
                 RsInstructionCollection last = ((RsPathProcedure)paths[count - 1]).Instructions;
                 last[2].InstructionArguments["ID"].Value = "99";
                 Assert.Equal(AnalyzeMessage.IdMissmatch, AnalyzeTools.AnalyzeIDMatch(paths));
                 last[3].InstructionArguments["Zone"].Value = "z10";
-                Assert.Equal(AnalyzeMessage.ZoneDataDiffer, AnalyzeTools.AnalyzeZonData(paths));
+                Assert.Equal(AnalyzeMessage.ZoneDataDiffer, AnalyzeTools.AnalyzeZoneData(paths));
                 last[0].InstructionArguments["TaskList"].Value = "tasks2";
                 Assert.Equal(AnalyzeMessage.TaskListNameDiffer, AnalyzeTools.AnalyzeTaskList(paths));
                 last[last.Count - 1].InstructionArguments["SyncID"].Value = "sync3";
