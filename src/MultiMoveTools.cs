@@ -69,7 +69,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Addins.MultiMove
                 RsActionInstruction syncOn = new RsActionInstruction(task, "SyncMoveOn", "Default");
                 syncOn.InstructionArguments[0].Value = syncIdentOn;
                 syncOn.InstructionArguments[0].Enabled = true;
-                syncOn.InstructionArguments[1].Value = tasksName; ;
+                syncOn.InstructionArguments[1].Value = tasksName;
                 syncOn.InstructionArguments[1].Enabled = true;
                 selectedpath.Instructions.Add(syncOn, null);
             }
